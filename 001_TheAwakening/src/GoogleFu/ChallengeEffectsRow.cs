@@ -1,0 +1,152 @@
+using UnityEngine;
+using System;
+using System.Collections.Generic;
+
+namespace GoogleFu
+{
+	/// <summary>
+	/// One ChallengeEffects row. Challenge and weapon are single trimmed strings, and the other
+	/// eight columns are space-separated lists.
+	/// </summary>
+	[Serializable]
+	public class ChallengeEffectsRow : IGoogleFuRow
+	{
+		public string _challenge; // challenge[S]
+		public string _weapon; // weapon[S]
+		public List<string> _offense = new List<string>(); // offense[SL] 
+		public List<string> _defense = new List<string>(); // defense[SL] 
+		public List<string> _firstaction = new List<string>(); // firstaction[SL] 
+		public List<string> _boostoffense = new List<string>(); // boostoffense[SL] 
+		public List<string> _boostdefense = new List<string>(); // boostdefense[SL] 
+		public List<string> _counteroffense = new List<string>(); // counteroffense[SL] 
+		public List<string> _countertactic = new List<string>(); // countertactic[SL] 
+		public List<string> _confuse = new List<string>(); // confuse[SL] 
+		
+		/// <summary>
+		/// Every argument must be non-null, since Trim and Split are called on each.
+		/// </summary>
+		public ChallengeEffectsRow(string __challenge, string __weapon, string __offense, string __defense, string __firstaction, string __boostoffense, string __boostdefense, string __counteroffense, string __countertactic, string __confuse)
+		{ 
+			_challenge = __challenge.Trim(); 
+			_weapon = __weapon.Trim(); 
+			// Splitting on spaces with empty entries removed turns "a  b " into ["a","b"], and an
+			// empty cell into an empty list. The Trim then strips other whitespace such as tabs or
+			// newlines.
+			string[] offsplit = __offense.Split(" ".ToCharArray(), System.StringSplitOptions.RemoveEmptyEntries);
+			for (int i = 0; i < offsplit.Length; i++)
+			{
+			    _offense.Add(offsplit[i].Trim());
+			}
+			string[] defsplit = __defense.Split(" ".ToCharArray(), System.StringSplitOptions.RemoveEmptyEntries);
+			for (int i = 0; i < defsplit.Length; i++)
+			{
+			    _defense.Add(defsplit[i].Trim());
+			}
+			string[] firstactionsplit = __firstaction.Split(" ".ToCharArray(), System.StringSplitOptions.RemoveEmptyEntries);
+			for (int i = 0; i < firstactionsplit.Length; i++)
+			{
+			    _firstaction.Add(firstactionsplit[i].Trim());
+			}
+			string[] boostoffensesplit = __boostoffense.Split(" ".ToCharArray(), System.StringSplitOptions.RemoveEmptyEntries);
+			for (int i = 0; i < boostoffensesplit.Length; i++)
+			{
+			    _boostoffense.Add(boostoffensesplit[i].Trim());
+			}
+			string[] boostdefensesplit = __boostdefense.Split(" ".ToCharArray(), System.StringSplitOptions.RemoveEmptyEntries);
+			for (int i = 0; i < boostdefensesplit.Length; i++)
+			{
+			    _boostdefense.Add(boostdefensesplit[i].Trim());
+			}
+			string[] counteroffensesplit = __counteroffense.Split(" ".ToCharArray(), System.StringSplitOptions.RemoveEmptyEntries);
+			for (int i = 0; i < counteroffensesplit.Length; i++)
+			{
+			    _counteroffense.Add(counteroffensesplit[i].Trim());
+			}
+			string[] countertacticsplit = __countertactic.Split(" ".ToCharArray(), System.StringSplitOptions.RemoveEmptyEntries);
+			for (int i = 0; i < countertacticsplit.Length; i++)
+			{
+			    _countertactic.Add(countertacticsplit[i].Trim());
+			}
+			string[] confusesplit = __confuse.Split(" ".ToCharArray(), System.StringSplitOptions.RemoveEmptyEntries);
+			for (int i = 0; i < confusesplit.Length; i++)
+			{
+			    _confuse.Add(confusesplit[i].Trim());
+			}
+		}
+
+		
+		
+			
+        /// <summary>
+        /// Ten columns. Indices 0 to 9 follow the constructor parameter order.
+        /// </summary>
+        public int Length
+        {
+            get { return 10; }
+        }
+        public string this[int i]
+        {
+            get { return GetStringDataByIndex(i); }
+        }
+
+        public string GetStringDataByIndex(int index)
+        {
+			string rtn = string.Empty;
+            switch (index)
+            {
+                case 0: rtn = _challenge.ToString(); break; 
+                case 1: rtn = _weapon.ToString(); break; 
+                case 2: rtn = _offense.ToString(); break; 
+                case 3: rtn = _defense.ToString(); break; 
+                case 4: rtn = _firstaction.ToString(); break; 
+                case 5: rtn = _boostoffense.ToString(); break; 
+                case 6: rtn = _boostdefense.ToString(); break; 
+                case 7: rtn = _counteroffense.ToString(); break; 
+                case 8: rtn = _countertactic.ToString(); break; 
+                case 9: rtn = _confuse.ToString(); break; 
+                default: break;
+            }
+            return rtn;
+        }
+
+        public string GetStringData(string colID)
+        {
+            string rtn = string.Empty;
+            // Column ids are lowercased before matching. Unknown ids return an empty string, as do
+            // indices outside 0 to 9 above.
+            switch (colID.ToLower())
+            {
+				case "challenge": rtn = _challenge.ToString(); break;
+				case "weapon": rtn = _weapon.ToString(); break;
+				case "offense": rtn = _offense.ToString(); break;
+				case "defense": rtn = _defense.ToString(); break;
+				case "firstaction": rtn = _firstaction.ToString(); break;
+				case "boostoffense": rtn = _boostoffense.ToString(); break;
+				case "boostdefense": rtn = _boostdefense.ToString(); break;
+				case "counteroffense": rtn = _counteroffense.ToString(); break;
+				case "countertactic": rtn = _countertactic.ToString(); break;
+				case "confuse": rtn = _confuse.ToString(); break;
+   
+                default: break;
+            }
+            return rtn;
+        }
+        public override string ToString()
+        {
+			// Each column is written as "{column : value} " in column order.
+			string rtn = string.Empty;
+			rtn += "{challenge : "+_challenge.ToString()+"} ";
+			rtn += "{weapon : "+_weapon.ToString()+"} ";
+			rtn += "{offense : "+_offense.ToString()+"} ";
+			rtn += "{defense : "+_defense.ToString()+"} ";
+			rtn += "{firstaction : "+_firstaction.ToString()+"} ";
+			rtn += "{boostoffense : "+_boostoffense.ToString()+"} ";
+			rtn += "{boostdefense : "+_boostdefense.ToString()+"} ";
+			rtn += "{counteroffense : "+_counteroffense.ToString()+"} ";
+			rtn += "{countertactic : "+_countertactic.ToString()+"} ";
+			rtn += "{confuse : "+_confuse.ToString()+"} ";
+            return rtn;
+        }
+	}
+
+}

@@ -1,0 +1,82 @@
+using UnityEngine;
+
+/**
+ * Configuration of all the event constants.
+ * 
+ **/
+class MHEvent
+{
+	/// <summary>
+	/// Event identifiers. The values follow declaration order, so inserting an entry shifts every
+	/// later value, which matters anywhere they are stored as numbers.
+	/// </summary>
+	public enum Name
+	{
+		//Events
+		DRAG_STARTED,
+		DRAG_FINISHED,
+
+		ITEM_SELECTED,
+
+		FORMATION_STOPPED,
+		FORMATION_MOVING,
+		HEX_SELECTED,
+
+		GAMEPLAY_PRE_NEW_TURN,
+		GAMEPLAY_WEATHER_VALUES,
+
+		GAMEPLAY_NEW_TURN,
+		GAMEPLAY_END_TURN,
+		GAMEPLAY_UPDATE_HUD_HINTS,
+		GAMEPLAY_WEATHER_UPDATE_END,
+		GAMEPLAY_AMBIENT_LIGHT_CHANGE,
+
+		GAMEPLAY_BUSSY_CHANGES,
+
+		GAMEPLAY_PLANNED_MOVEMENT_PATH,
+
+		CHALLENGE_END_TURN,
+		CHALLENGE_SURRENDER,
+		CHALLENGE_AUTO_WIN,
+		CHALLENGE_AUTO_WIN_WITH_DMG,
+		CHALLENGE_AI_DECISION,
+
+		HEX_DATA_TEXTURE_UPDATED,
+		/// <summary>
+		/// user interface events.
+		/// </summary>
+		UI_DYNAMIC_ITEM_CHANGED,
+		UI_DYNAMIC_ITEM_ROLLOVER,
+		UI_DYNAMIC_ITEM_ROLLOUT,
+		UI_DYNAMIC_ITEM_CLICK,
+		UI_DYNAMIC_ITEM_RIGHT_CLICK,
+		UI_DYNAMIC_ITEM_CLICK_DOWN,
+		UI_DYNAMIC_ITEM_RIGHT_CLICK_DOWN,
+		UI_GROUP_SELECTION,
+		UI_GROUP_RENAME,
+
+		GLIPH_ENTER,
+		GLIPH_EXIT,
+
+		PANEL_CHANGE,
+
+		UI_RIGHT_CLICK,
+
+		UI_FILTERS_CHANGED,
+
+		VIDEO_FAILED,
+
+		CHUNK_VISIBLE,
+		CHUNK_INVISIBLE,
+		CAMERA_MOVED,
+
+		PROGRESS_DEMO,
+
+		THEODOR_EVENT,
+
+		ACHIEVEMENTS,
+
+		COMPARE_ITEMS
+
+	}
+}

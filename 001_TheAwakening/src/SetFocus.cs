@@ -1,0 +1,14 @@
+using UnityEngine;
+
+using TheAwakening;
+
+/// <summary>
+/// Holds no behaviour; Start is empty.
+/// </summary>
+public class SetFocus : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+		
+	}
+}

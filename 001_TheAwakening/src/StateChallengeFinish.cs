@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class StateChallengeFinish : ChallengeStateBase 
+{
+	public override void EnterStart()
+	{
+		base.EnterStart();
+	}
+}
