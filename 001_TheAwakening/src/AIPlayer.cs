@@ -86,7 +86,7 @@ public class AIPlayer : MonoBehaviour {
 
                         StatusNode newSN = cSN.Clone();
                         UseCard(item, newSN);
-                        newSN.UpdateValues(simulate: true);
+                        newSN.UpdateValues(true, true);
 
                         cSN.subsequentCardCasts[item] = newSN;
                         castedSomething = true;
@@ -104,7 +104,7 @@ public class AIPlayer : MonoBehaviour {
                         for (i = 0; i < item.preferedActions.Count; i++) {
                             CardSkill skill = item.cardSkills[item.preferedActions[i]];
                             if (!cSN.subsequentCardCasts.ContainsKey(skill) && UseSkill(skill, newSN)) {
-                                newSN.UpdateValues(simulate:true);
+                                newSN.UpdateValues(true, true);
 
                                 cSN.subsequentCardCasts[skill] = newSN;
                                 // Fresh clone ready for the next child; the clone filled in above

@@ -1017,7 +1017,7 @@ public class AdventureEditor : Panel
     {
         if (!AdventureManager.IsReady())
         {
-            loadingPopup = GenericPopup.Open("UI_WARNING", "UI_LOADING");
+            loadingPopup = GenericPopup.Open("UI_WARNING", "UI_LOADING", string.Empty);
             while (!AdventureManager.IsReady())
             {
                 yield return null;
@@ -3252,7 +3252,7 @@ public class AdventureEditor : Panel
 
     /// <summary>
     /// Creates one block per modifier result. The controls depend on the chosen modification.
-    /// Dissolve picks a target and a type, Modify and ModifyPlayer edit tag changes, and
+    /// Add picks a target and a type, Modify and ModifyPlayer edit tag changes, and
     /// ModifyPlayer also edits custom tag changes.
     /// </summary>
     void LogicModifierResult(Transform root, List<AdventureModifierResult> results, List<string> avaliableLists)
@@ -3287,13 +3287,11 @@ public class AdventureEditor : Panel
 
             switch (result.modification)
             {
-                case AdventureModifierResult.Modification.Dissolve:
-                    break;
                 case AdventureModifierResult.Modification.ForwardListToNextEvent:
                     if (avaliableLists.Count > 0)
                     {
-                        if ((result.modification == AdventureModifierResult.Modification.Dissolve && result.target == AdventureModifierResult.Target.List) ||
-                            result.modification != AdventureModifierResult.Modification.Dissolve)
+                        if ((result.modification == AdventureModifierResult.Modification.Add && result.target == AdventureModifierResult.Target.List) ||
+                            result.modification != AdventureModifierResult.Modification.Add)
                         {
                             GameObject goFilter = GameObject.Instantiate(logicListItemBases[LogicItemsEnum.LELabelAndDropdown]);
                             goFilter.transform.SetParent(goT, false);
@@ -3313,8 +3311,8 @@ public class AdventureEditor : Panel
                 case AdventureModifierResult.Modification.Modify:
                     if (avaliableLists.Count > 0)
                     {
-                        if ((result.modification == AdventureModifierResult.Modification.Dissolve && result.target == AdventureModifierResult.Target.List) ||
-                            result.modification != AdventureModifierResult.Modification.Dissolve)
+                        if ((result.modification == AdventureModifierResult.Modification.Add && result.target == AdventureModifierResult.Target.List) ||
+                            result.modification != AdventureModifierResult.Modification.Add)
                         {
                             GameObject goFilter = GameObject.Instantiate(logicListItemBases[LogicItemsEnum.LELabelAndDropdown]);
                             goFilter.transform.SetParent(goT, false);
@@ -3329,7 +3327,7 @@ public class AdventureEditor : Panel
 
             switch (result.modification)
             {
-                case AdventureModifierResult.Modification.Dissolve:
+                case AdventureModifierResult.Modification.Add:
                     GameObject goFilter3 = GameObject.Instantiate(logicListItemBases[LogicItemsEnum.LELabelAndDropdown]);
                     goFilter3.transform.SetParent(goT, false);
                     var dropdown3 = goFilter3.GetComponentInChildren<AutoCompleteComboBox>();
@@ -3341,7 +3339,7 @@ public class AdventureEditor : Panel
 
             switch (result.modification)
             {
-                case AdventureModifierResult.Modification.Dissolve:
+                case AdventureModifierResult.Modification.Add:
                     GameObject goFilter = GameObject.Instantiate(logicListItemBases[LogicItemsEnum.LELabelAndDropdown]);
                     goFilter.transform.SetParent(goT, false);
                     var dropdown = goFilter.GetComponentInChildren<AutoCompleteComboBox>();

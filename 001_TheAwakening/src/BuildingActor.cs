@@ -14,7 +14,7 @@ public class BuildingActor : Actor
     /// Returns null when the prefab is missing or cannot be instantiated; the new object is
     /// parented under "ActorsRoot" of the current World.
     /// </summary>
-    public static BuildingActor CreateBuilding(string path, float scale)
+    public static BuildingActor CreateBuilding(string path, float scale = 1f)
     {
         GameObject prefab = Resources.Load(path, typeof(GameObject)) as GameObject;
         if (prefab == null)

@@ -39,12 +39,12 @@ using HoneyFramework;
 		public void Update(ChallengeStatus cs, bool playerSide)
 		{
 			Dictionary<CardMinigame.Location, List<Card>> side = playerSide ? cs.playerSide : cs.enemySide;
-			offensiveHand.Update(side[CardMinigame.Location.OffensiveHand], handsVisible ? DynamicUIItem.Mode.CardShow: DynamicUIItem.Mode.CardCover, false, handsVisible);
+			offensiveHand.Update(side[CardMinigame.Location.OffensiveHand], handsVisible ? DynamicUIItem.Mode.OffensiveCard: DynamicUIItem.Mode.CardCover, false, handsVisible);
 			// Each card's isVisible flag is set to match this side's visibility so the card data
 			// agrees with what the table shows.
 			side[CardMinigame.Location.OffensiveHand].ForEach(o => o.isVisible = handsVisible);
 
-			tacticalHand.Update(side[CardMinigame.Location.TacticalHand], handsVisible ? DynamicUIItem.Mode.CardTactical : DynamicUIItem.Mode.CardCover, false, handsVisible);
+			tacticalHand.Update(side[CardMinigame.Location.TacticalHand], handsVisible ? DynamicUIItem.Mode.TacticalCard : DynamicUIItem.Mode.CardCover, false, handsVisible);
 			side[CardMinigame.Location.TacticalHand].ForEach(o => o.isVisible = handsVisible);
 
 			// The discard pile always renders face down, even on the visible side.

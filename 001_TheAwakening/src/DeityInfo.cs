@@ -9,13 +9,9 @@ using TMPro;
 using HoneyFramework;
 
 using TheAwakening;
-using TheAwakening.Gameplay;
-using TheAwakening.Wonders;
-using TheAwakening.Towns;
-using TheAwakening.GeneralActions;
 
 using GoogleFu;
-using GoogleFu.Tags;
+using static GoogleFu.Tags;
 
 /// <summary>
 /// Info panel with four tab sections: main quest, giants quest, advancement victory and difficulty.

@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using TheAwakening;
-using TheAwakening.Entities;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -152,7 +152,7 @@ public class EntityInfo : Panel
 	/// The list is kept by reference, not copied; defaultIndex is checked only when the screen is
 	/// drawn.
 	/// </summary>
-	public void SetupList (List<CountEntityBase> list, int defaultIndex)
+	public void SetupList (List<CountEntityBase> list, int defaultIndex = 0)
 	{
 		managedItems = list;
 		itemSelectedIndex = defaultIndex;

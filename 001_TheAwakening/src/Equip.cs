@@ -140,7 +140,7 @@ public class Equip : Panel {
 
         base.ClosePanel();
 
-        Singleton<Theodor>.Instance.CloseIf(Theodor.Lesson.EquipCharacter);
+        Singleton<TheAwakening.Theodor>.Instance.CloseIf(TheAwakening.Theodor.Lesson.EquipCharacter);
 
     }
 
@@ -553,7 +553,7 @@ public class Equip : Panel {
         else {
             listOfItems = GetItems();
             SetTopNavbar(managedGroup);
-            Singleton<Theodor>.Instance.Open(Theodor.Lesson.EquipCharacter, false);
+            Singleton<TheAwakening.Theodor>.Instance.Open(TheAwakening.Theodor.Lesson.EquipCharacter, false);
         }
         Toggle filter = GetSellectableAsToggle("ShowEquippedToggle");
         // In view mode the top navigation bar and the equip tutorial are left untouched.

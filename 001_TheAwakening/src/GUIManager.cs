@@ -116,7 +116,8 @@ public class GUIManager : MonoBehaviour
 		MiniHUD,
 		MarkerMovementCost,
 		MHDebug,
-		TurnLimiter
+		TurnLimiter,
+		None
 	}
 
 	private static List<string> classNames;
@@ -344,7 +345,7 @@ public class GUIManager : MonoBehaviour
 	{
 		string name = panel.ToString();
 		Multitype<Panel, GameObject> res = instance.openPanels.Find(o => (o.t0.GetName() == name));
-		return res != null && res.t0 != null && ((int)res.t0.Status) < ((int)Panel.eStatus.DieComplete);
+		return res != null && res.t0 != null && ((int)res.t0.Status) < ((int)Panel.PanelStatus.Closed);
 	}
 
 	public static bool IsOpen(System.Type panel)
@@ -388,7 +389,7 @@ public class GUIManager : MonoBehaviour
 		return go.GetComponentInChildren<Panel>();
 	}
 	
-	public static T GetPanelThenClass<T>(Panels panel,UILayer layer) where T : Panel
+	public static T GetPanelThenClass<T>(Panels panel,UILayer layer = UILayer.LayerScreens) where T : Panel
 	{
 		return GetPanelThenClass<T>(panel,layer,false);
 	}
@@ -406,7 +407,7 @@ public class GUIManager : MonoBehaviour
 	}
 
 
-	public static Panel GetPanelForAttachement(Panels panel, string ID, UILayer layer)
+	public static Panel GetPanelForAttachement(Panels panel, string ID, UILayer layer = UILayer.LayerMarkers)
 	{
 		string path = panel.ToString();
 		// The ID goes before the panel name so each attached marker gets its own entry; such
@@ -449,12 +450,12 @@ public class GUIManager : MonoBehaviour
 	public static Panel OpenPanel(Panels pathType, string workingName, UILayer layer)
 	{
 		// A panel under the same working name is returned as is while it has not reached
-		// DieComplete, so a second open does not create a duplicate; a dying one is destroyed
+		// Closed, so a second open does not create a duplicate; a dying one is destroyed
 		// first so the new instance can take its name.
 		Panel temp = GetIfOpen(workingName);
 		if(temp != null)
 		{
-			if(temp.Status < Panel.eStatus.DieComplete)
+			if(temp.Status < Panel.PanelStatus.Closed)
 				return temp;
 			else
 				temp.ImmediateDeath ();
@@ -498,13 +499,13 @@ public class GUIManager : MonoBehaviour
 			int index = name.IndexOf("_");
 			name = name.Substring(0,index);
 		}
-		int findIndex =  classNames.IndexOf (name);
+		int findIndex =  classNames.FindIndex (o => o == name || o.EndsWith ("." + name));
 		Panel newPanel = null;
 
 		// Only a non-abstract Panel subclass found in Awake is added by type; any other prefab
 		// gets the base Panel component.
 		if (findIndex >= 0) {
-			Type type = Type.GetType (name);
+			Type type = Type.GetType (classNames[findIndex]);
 			newPanel = prefab.AddComponent(type) as Panel;
       	}
 		else

@@ -393,7 +393,7 @@ public class GameSummaryStats : Panel
         }
         else
         {
-            GenericPopup.Open("UI_SAVING_ERROR", "UI_GAME_FAILED_TO_SAVE_PROGRESS");
+            GenericPopup.Open("UI_SAVING_ERROR", "UI_GAME_FAILED_TO_SAVE_PROGRESS", "UI_OK");
         }
     }
 }

@@ -746,7 +746,7 @@ public class HUD : Panel {
 			Singleton<Theodor>.Instance.Open(Theodor.Lesson.Supplies, false);
 	}
 
-	public static void SelectedGroup(bool forceNull)
+	public static void SelectedGroup(bool forceNull = false)
 	{
 		HUD hud = GUIManager.GetIfOpen(GUIManager.Panels.HUD.ToString()) as HUD;
 		// ignoreNextMiniHUDOpen stays true until Start finishes, which blocks the mini HUD during

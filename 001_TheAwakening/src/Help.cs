@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using UnityEngine.UI;
 using HoneyFramework;
 using TheAwakening;
-using TheAwakening.GUIManager;
+using static GUIManager;
 
 public class Help : Panel
 {

@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.EventSystems;
 using HoneyFramework;
-using GoogleFu.Tags;
+using GoogleFu;
 using System.Collections.Generic;
 using TheAwakening;
 

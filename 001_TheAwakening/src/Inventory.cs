@@ -7,7 +7,6 @@ using System.Collections;
 using System.Collections.Generic;
 using HoneyFramework;
 using TheAwakening;
-using TheAwakening.settlement;
 using Random = UnityEngine.Random;
 
 
@@ -64,8 +63,8 @@ public class Inventory : Panel
 
     public bool StartAt(Vector3i position)
     {
-        List<Settlement> settAtPos = Settlement.settlements.FindAll(s => s.GetPosition() == position && (s.Owner == GroupBase.GroupOwner.ChocolateFactory || s.Owner == GroupBase.GroupOwner.Noone));
-        List<Expedition> expeAtPos = Expedition.expeditions.FindAll(exp => exp.GetPosition() == position && (exp.Owner == GroupBase.GroupOwner.ChocolateFactory || exp.Owner == GroupBase.GroupOwner.Noone));
+        List<Settlement> settAtPos = Settlement.settlements.FindAll(s => s.GetPosition() == position && (s.Owner == GroupBase.GroupOwner.Player || s.Owner == GroupBase.GroupOwner.Noone));
+        List<Expedition> expeAtPos = Expedition.expeditions.FindAll(exp => exp.GetPosition() == position && (exp.Owner == GroupBase.GroupOwner.Player || exp.Owner == GroupBase.GroupOwner.Noone));
         if (settAtPos.Count == 0 && expeAtPos.Count == 0)
             return false;
 

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using TheAwakening;
 using UnityEngine;
 using HoneyFramework;
-using HoneyFramework.World;
+using static HoneyFramework.World;
 
 using UnityEngine.UI;
 

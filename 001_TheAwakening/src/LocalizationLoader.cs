@@ -3,7 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
-using TheAwakening.Localization;
+using static TheAwakening.Localization;
 using UnityEngine;
 
 public partial class LocalizationLoader
@@ -73,7 +73,7 @@ public partial class LocalizationLoader
 			}
 			string s = array[i];
 			s = LocalizationLoader.Trim(s);
-			List<LocalizationLoader.PhaseData> phases = LocalizationLoader.GetPhases(s);
+			List<PhaseData> phases = LocalizationLoader.GetPhases(s);
 			// Only event phases carry translatable text, so the counts of other phase types are
 			// not compared.
 			int eventPhaseCount = adventureObject.phases.FindAll((PhaseObject o) => o.type == DialogueEditorPhaseTypes.EventPhase).Count;
@@ -100,7 +100,7 @@ public partial class LocalizationLoader
 					{
 						// Phases are matched by the id written in the file, which must equal the
 						// phase's index in the dialogue, not its position in the parsed list.
-						LocalizationLoader.PhaseData phaseData = phases.Find((LocalizationLoader.PhaseData o) => o.id == j);
+						PhaseData phaseData = phases.Find((PhaseData o) => o.id == j);
 						// A phase with no parsed entry has null answers (default struct), so it
 						// counts as a mismatch.
 						if (phaseData.answers == null || phaseData.answers.Count != phaseObject.choices.Count)
@@ -162,13 +162,13 @@ public partial class LocalizationLoader
 						break;
 					}
 					string s = array[i];
-					List<LocalizationLoader.PhaseData> phases = LocalizationLoader.GetPhases(s);
+					List<PhaseData> phases = LocalizationLoader.GetPhases(s);
 					for (int j = 0; j < adventureObject.phases.Count; j++)
 					{
 						PhaseObject phaseObject = adventureObject.phases[j];
 						if (phaseObject.type == DialogueEditorPhaseTypes.EventPhase)
 						{
-							LocalizationLoader.PhaseData phaseData = phases.Find((LocalizationLoader.PhaseData o) => o.id == j);
+							PhaseData phaseData = phases.Find((PhaseData o) => o.id == j);
 							phaseObject.text = phaseData.text;
 							for (int k = 0; k < phaseObject.choices.Count; k++)
 							{
@@ -192,15 +192,15 @@ public partial class LocalizationLoader
 	/// Splitting on the phase marker leaves the adventure header in element 0, so parsing starts at
 	/// 1. A malformed phase stops parsing, and later phases are dropped.
 	/// </summary>
-	private static List<LocalizationLoader.PhaseData> GetPhases(string s)
+	private static List<PhaseData> GetPhases(string s)
 	{
 		s = LocalizationLoader.Trim(s);
 		string[] array = s.Split(LocalizationLoader.S_PHASE, StringSplitOptions.RemoveEmptyEntries);
-		List<LocalizationLoader.PhaseData> list = new List<LocalizationLoader.PhaseData>();
+		List<PhaseData> list = new List<PhaseData>();
 		for (int i = 1; i < array.Length; i++)
 		{
 			string s2 = array[i];
-			LocalizationLoader.PhaseData data = default(LocalizationLoader.PhaseData);
+			PhaseData data = default(PhaseData);
 			string s3 = LocalizationLoader.Trim(s2);
 			// Each phase must split into exactly an id and the story body around the story marker.
 			string[] array2 = s3.Split(LocalizationLoader.S_STORY, StringSplitOptions.RemoveEmptyEntries);

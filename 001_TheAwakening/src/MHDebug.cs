@@ -5,7 +5,6 @@ using TMPro;
 
 using UnityEngine;
 using HoneyFramework;
-using HoneyFramework.Algorithms;
 
 using UnityEngine.UI;
 

@@ -118,7 +118,7 @@ public class MapResources : MonoBehaviour {
     /// Neither registers chunk or camera listeners nor checks showing, so these panels never follow
     /// the camera or hide with chunk changes.
     /// </summary>
-    public void ShowResourcesAt(Vector3i position, int radius) {
+    public void ShowResourcesAt(Vector3i position, int radius = 1) {
         InitializingResources(HexNeighbors.GetRange(position, radius));
 
         CanvasGroup plg = GUIManager.GetInstance().layers[GUIManager.UILayer.LayerMarkers].GetComponent<CanvasGroup>();

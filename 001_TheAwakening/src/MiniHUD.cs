@@ -190,7 +190,7 @@ public class MiniHUD : Panel {
 				// visiting group.
 				GroupBase village = Settlement.settlements.Find(o => o.GetPosition() == gb.GetPosition() && o.Owner == GroupBase.GroupOwner.AI);
 				if (village != null && gb != village) {
-					AdventureManager.TriggerAdventure((int)AdventureManager.ETriggerType.NORMAL, village.LinkedEvent, village, gb);
+					AdventureManager.TriggerAdventure(0, village.LinkedEvent, village, gb);
 					AdventureManager.GetInstance().ShowEventResolveScreenIfNeeded();
 				}
 				break;

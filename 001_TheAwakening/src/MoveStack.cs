@@ -41,7 +41,7 @@ public class MoveStack : Panel {
             confirmButton(itemToSplit.count);
             return;
         }
-        GameObject panel = GUIManager.GetPanel(GUIManager.Panels.MoveStack, title, showHeader: true, layer: GUIManager.UILayer.LayerOverlays);
+        GameObject panel = GUIManager.GetPanel(GUIManager.Panels.MoveStack, title, nullIfWereOpen: true, layer: GUIManager.UILayer.LayerOverlays);
         if (panel != null) {
             Text panelTitle = panel.FindByNameGetComponent<Text>("Heading");
             panelTitle.text = Localization.Translate(title, panel);

@@ -52,7 +52,7 @@ public class PauseMenu : Panel
 			FileError fileError = SaveManager.LoadTo(out memoryStream, false);
 			// A stream returned alongside an error is closed and discarded, so only a clean load
 			// replaces the running game.
-			if (fileError != FileError.ok && memoryStream != null)
+			if (fileError != FileError.None && memoryStream != null)
 			{
 				memoryStream.Close();
 				memoryStream = null;
@@ -73,7 +73,7 @@ public class PauseMenu : Panel
 			// The overload without the false argument is the autosave variant; the other branch
 			// passes false for the manual save.
 			FileError fileError2 = SaveManager.LoadTo(out memoryStream2);
-			if (fileError2 != FileError.ok && memoryStream2 != null)
+			if (fileError2 != FileError.None && memoryStream2 != null)
 			{
 				memoryStream2.Close();
 				memoryStream2 = null;

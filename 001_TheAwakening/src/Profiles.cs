@@ -73,7 +73,7 @@ public class Profiles : Panel
 			FileError fe;
 			
 			fe = SaveManager.LoadProfile(Path.Combine(Application.persistentDataPath, SaveManager.profileSaveName), -1);
-			if (fe == FileError.ok)
+			if (fe == FileError.None)
 			{
 				// The old location holds a single profile file directly under the persistent data
 				// path.
@@ -105,7 +105,7 @@ public class Profiles : Panel
 				string subdirectory = subdirectoryEntries[i];
 				FileError fe;
 				fe = SaveManager.LoadProfile(Path.Combine(subdirectory, SaveManager.profileSaveName), -1);
-				if (fe == FileError.ok)
+				if (fe == FileError.None)
 				{
 					PlayerProfile pp = PlayerProfile.GetInstance();
 					try
@@ -149,7 +149,7 @@ public class Profiles : Panel
 				string subdirectory = subdirectoryEntries[i];
 				FileError fe;
 				fe = SaveManager.LoadProfile(Path.Combine(subdirectory, SaveManager.profileSaveName), -1);
-				if (fe == FileError.ok)
+				if (fe == FileError.None)
 				{
 					PlayerProfile pp = PlayerProfile.GetInstance();
 					// A game folder profile with an ID already listed is skipped, so the system

@@ -6,7 +6,7 @@ using TheAwakening;
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using TheAwakening.Localization;
+using static TheAwakening.Localization;
 
 /// <summary>
 /// Settings panel that stages edits in the change maps and writes them to PlayerPrefs only on

@@ -3,7 +3,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using ProtoBuf;
 using TheAwakening;
-using AI;
 
 
 public class TurnLimiter : Panel

@@ -161,7 +161,7 @@ public class TurnSummary : Panel
         {
             foreach (var task in group.groupTasks)
             {
-                if (task.GetTaskType() != TaskInstance.Type.Idle)
+                if (task.GetTaskType() != TaskInstance.Type.Max)
                 {
                     if (task.workers != null)
                     {
@@ -845,7 +845,7 @@ public class TurnSummary : Panel
                             bool isUnassignedTask = false;
                             foreach (var task in group.groupTasks)
                             {
-                                if (task.GetTaskType() != TaskInstance.Type.Idle)
+                                if (task.GetTaskType() != TaskInstance.Type.Max)
                                 {
                                     if (task.workers != null)
                                     {

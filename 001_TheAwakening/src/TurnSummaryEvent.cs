@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using System;
 using TheAwakening;
-using AI;
 
 [Serializable]
 public class TurnSummaryEvent

@@ -588,7 +588,7 @@ namespace DialoguerEditor{
 		/// filters), from their operations, and from lists that other phases of owner forward on.
 		/// Duplicates are kept. Order is entry, then modifiers, then forwarded lists.
 		/// </summary>
-		public List<string>	GetAvaliableListStringNames(AdventureObject owner){
+		public List<string>	GetAvaliableListStringNames(AdventureObject owner = null){
 			List<string> result = new List<string>();
 			foreach(AdventureFilter  p in entryLogic.filters){
 				if(p.what != AdventureFilter.What.TerrainLocation && p.what != AdventureFilter.What.Chance && p.what != AdventureFilter.What.Player){

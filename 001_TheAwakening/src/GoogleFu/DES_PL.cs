@@ -1,5 +1,4 @@
 using UnityEngine;
-using TinyTactics;
 namespace GoogleFu {
 public sealed partial class DES_PL : IGoogleFuDB
 {

@@ -2,7 +2,6 @@ namespace GoogleFu
 {
     using UnityEngine;
     using System;
-    using WorldGe;
     using GoogleFu;
 
 

@@ -4,7 +4,6 @@ namespace GoogleFu
 	using System.Collections.Generic; 
 	using System.Runtime.Serialization.Formatters.Binary; 
 	using System.Xml.Serialization; 
-	using Core.Data;
 	using ProtoBuf; 
 	
 	[System.Serializable] 

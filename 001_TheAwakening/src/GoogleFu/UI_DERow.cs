@@ -3,7 +3,6 @@ namespace GoogleFu
 	using System; 
 	using System.Runtime.Serialization.Formatters.Binary; 
 	using System.Xml.Serialization; 
-	using Core.Data;
 	using ProtoBuf; 
 	
 	[System.Serializable] 

@@ -269,7 +269,7 @@ namespace TheAwakening
 			return GetInstance().turnEvents[GetInstance().turnEvents.Count-1];
 		}
 
-		public void ShowEventResolveScreenIfNeeded (System.Object obj, EventArgs e) 
+		public void ShowEventResolveScreenIfNeeded (System.Object obj = null, EventArgs e = null) 
 		{
 				//if there is not event there is nothing to do
 				AdventureInstance adv = GetCurrentAdventure();
@@ -786,7 +786,7 @@ namespace TheAwakening
 			return GetInstance().adventures[AdventureType.All].Find(o => o.uniqueModuleID == module && o.name == eventName);
 		}
 
-		public static AdventureEffect TriggerAdventure(int module, string name, GroupBase eventLinkedSource, GroupBase eventTarget, bool showWarning, bool usePasiveCriteria, bool showWhere)
+		public static AdventureEffect TriggerAdventure(int module, string name, GroupBase eventLinkedSource = null, GroupBase eventTarget = null, bool showWarning = false, bool usePasiveCriteria = true, bool showWhere = false)
 		{
 			AdventureInstance ai = null;
 

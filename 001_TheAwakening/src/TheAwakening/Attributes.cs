@@ -564,7 +564,7 @@ namespace TheAwakening
 		}
 
 		
-		public	bool	Contains(rowIds tag, int level)
+		public	bool	Contains(rowIds tag, int level = 1)
 		{
 			return	Contains(tag, level, true);
 		}
@@ -574,7 +574,7 @@ namespace TheAwakening
 			return	Contains(Tag.Get(tag), level, checkChildren);
 		}
 		
-		public	bool	Contains(Tag tag, int level)
+		public	bool	Contains(Tag tag, int level = 1)
 		{
 			return	Contains(tag, level, true);
 		}
@@ -690,16 +690,16 @@ namespace TheAwakening
 		/// </summary>
 		public override void Serialize(BinaryWriter stream)
 		{
-			stream.Serialize(useCusomEffects);
-			stream.Serialize(Attributes_s);
+			MHSerializer.Serialize(stream, useCusomEffects);
+			MHSerializer.Serialize(stream, Attributes_s);
 		}
 
 		public override void Deserialize(BinaryReader stream)
 		{
-			stream.Deserialize(out useCusomEffects);
+			MHSerializer.Deserialize(stream, out useCusomEffects);
 
 			Dictionary<string, int> _attributes;
-			stream.Deserialize(out _attributes);
+			MHSerializer.Deserialize(stream, out _attributes);
 			// Going through the property rebuilds the Tag-keyed dictionary from the saved string
 			// keys.
 			Attributes_s = _attributes;

@@ -326,7 +326,7 @@ namespace TheAwakening {
         public List<ModificationRecord> ApplyAllChanges() {
             List<ModificationRecord> modifications = new List<ModificationRecord>();
             // Only battle-type challenges write wounds back; other types return an empty list.
-            if (challengeType.OID != rowIds.Type_Battle)
+            if (challengeType.OID != GoogleFu.Challenges.rowIds.CH_FIGHT)
                 return modifications;
 
             foreach (Card item in teamA) {

@@ -1,7 +1,6 @@
 using System;
 using HoneyFramework;
 using UnityEngine;
-using HoneySinglePageWeb;
 using UnityStandardAssets.ImageEffects;
 
 namespace TheAwakening

@@ -269,7 +269,7 @@ namespace TheAwakening
 			return Spawn(group, r, true, Default, Default);
 		}
 
-		public static Character Spawn(GroupBase group, Race r, bool startingEquipment, int maxFightValue, int maxSocialValue)
+		public static Character Spawn(GroupBase group, Race r, bool startingEquipment, int maxFightValue = 10, int maxSocialValue = 10)
 		{
 			List<SubRace> possibleSubraces =
 				SubRace.list.FindAll(o =>
@@ -298,7 +298,7 @@ namespace TheAwakening
 			return Spawn(group, subrace, 0, startingEquipment);
 		}
 
-		public static Character Spawn(GroupBase group, SubRace sr, int pointValue)
+		public static Character Spawn(GroupBase group, SubRace sr, int pointValue = 0)
 		{
 			return Spawn(group, sr, pointValue, true);
 		}

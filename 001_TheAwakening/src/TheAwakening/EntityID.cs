@@ -52,7 +52,7 @@ namespace TheAwakening
 			ClearOut();
 		}
 
-		public void ProduceID(bool libraryItem)
+		public void ProduceID(bool libraryItem = false)
 		{
 			if (libraryItem)
 			{

@@ -1550,7 +1550,7 @@ namespace TheAwakening
 		///player stats conditional checks
 		///----------------------------------
 		/// 
-		public static bool CanAttractVilalgers(bool child)
+		public static bool CanAttractVilalgers(bool child = false)
 		{
 			//turns[0]*0.2*slowmode + startpop
 			int baseline = GetStartinPopulationCount();

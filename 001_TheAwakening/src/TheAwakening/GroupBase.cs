@@ -271,7 +271,7 @@ namespace TheAwakening
 
 		// ============================== Group Operations
 
-		public void TransferToGroup(GroupBase target, bool destroySourceGroupAfterwards)
+		public void TransferToGroup(GroupBase target, bool destroySourceGroupAfterwards = false)
 		{
 			// Moves characters and all non-building stacks; buildings stay behind, so the source
 			// is destroyed only if nothing remains.

@@ -278,7 +278,7 @@ namespace TheAwakening{
 
 		public void BlessedPassagesCustomTagCheck(){
 			//custom code, add correct tags if this is blessed passages
-			if( sourceRecipe != null && sourceRecipe.OID == (int)Recipes.rowIds.REC_BLESSED_PASSAGES){
+			if( sourceRecipe != null && sourceRecipe.OID == Recipes.rowIds.REC_BLESSED_PASSAGES){
 				if( rarity <= 20){
 					attributes.AddAttribute( Tags.rowIds.TAG_INCREASE_GATHERING_RADIUS_2, 1);
 				}else{
@@ -541,13 +541,13 @@ namespace TheAwakening{
 		public bool UsesLeftHandFor(Character c) {		
             if (slots[(int)EquipmentSlot.LeftHand] == true) {
                 // Warriors uses their left hand bare when using a 2hander
-                if ( sourceRecipe != null && sourceRecipe.OID == (int)Recipes.rowIds.REC_SWORD_2H && c != null && c.GetAttributes().Contains(Tags.rowIds.TAG_WARRIOR, 1)) {// any other way to determine sword 2h? couldnt think of anything
+                if ( sourceRecipe != null && sourceRecipe.OID == Recipes.rowIds.REC_SWORD_2H && c != null && c.GetAttributes().Contains(Tags.rowIds.TAG_WARRIOR, 1)) {// any other way to determine sword 2h? couldnt think of anything
 					return false;
 				}
 				
 				//Warrior elites can only wield one two-handed weapon. Others cause left hand to not be useful
                 if (sourceRecipe != null && slots[(int)EquipmentSlot.LeftHand] == true) {
-					switch (sourceRecipe.OID) {
+					switch ((int)sourceRecipe.OID) {
 						case (int)Recipes.rowIds.REC_AXE_2H:
 						case (int)Recipes.rowIds.REC_STAFF:
 						case (int)Recipes.rowIds.REC_PIKE:
@@ -720,7 +720,7 @@ namespace TheAwakening{
 			Item i = ProduceItem(ic,allowGoodQuality,allowBadQuality);
 			return i;
 		}
-		public static Item ProduceItem(ItemCargo ic, bool allowGoodQuality, bool allowBadQuality) {		
+		public static Item ProduceItem(ItemCargo ic, bool allowGoodQuality = true, bool allowBadQuality = false) {		
 			if(ic == null) {
                 Debug.LogError("Item cargo NULL Could not be found!");
 				return null;
@@ -738,7 +738,7 @@ namespace TheAwakening{
 			return i;
 		}
 			
-		public static Item ProduceItem(string countXicOID, ref int retCount, bool allowGoodQuality, bool allowBadQuality){
+		public static Item ProduceItem(string countXicOID, ref int retCount, bool allowGoodQuality = true, bool allowBadQuality = true){
 			// Accepts "countxID", e.g. "3xABC" gives 3 of ABC. With no "x", an "x" at position 0,
 			// or nothing after it, the whole string is used as the id and the count is 1. A count
 			// below 1 becomes 1.

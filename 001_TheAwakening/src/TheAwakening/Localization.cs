@@ -30,6 +30,7 @@ namespace TheAwakening
       FR = 4,
       FRC = 5,
       CUSTOM = 6,
+      DATA_LOC = 7,
     }
 
     public static Localization.LNG GetLanguage()

@@ -288,7 +288,7 @@ namespace TheAwakening {
                         Character ch = c.entity.GetAsCharacter();
                         // A character may advance without a reported tag. Only non-null tags are
                         // listed in the event.
-                        TagAdvanced tag = ch.AdvanceCharacter(casualUp: true);
+                        TagAdvanced tag = ch.AdvanceCharacter(true);
                         if (tag != null)
                         {
                             ev.levelUp[ch] = tag;
@@ -414,7 +414,7 @@ namespace TheAwakening {
             else
                 ev.positions = new List<Vector3i> { foundHex.position };
             ev.icon = t.GetIconPath();
-            TurnSummary.AddEvent(ev, clearPast:true);
+            TurnSummary.AddEvent(ev, true);
 
             //Check for achievement
             bool awardAchevement = true;
@@ -605,7 +605,7 @@ namespace TheAwakening {
 
             //Expedition
             Expedition ex = Expedition.CreateExpedition(temporaryHex, owner: GroupBase.GroupOwner.Player,
-                expeditionName:Expedition.GetFreePlayerExpeditionName());
+                name:Expedition.GetFreePlayerExpeditionName());
 
             // Every focus spawns 3 village characters and 4 expedition members. A start population
             // above 9 adds a fourth villager, and above 7 adds two more expedition members. Only
@@ -712,7 +712,7 @@ namespace TheAwakening {
             // village tile.
             if (Difficulty.GetDifficultyFor(DifficultyOptions.Economy) < 2)
             {
-                if (!avaliableAttrs.Contains(GoogleFu.Tags.rowIds.TAG_WOOD, avaliableOnly: false))
+                if (!avaliableAttrs.Contains(GoogleFu.Tags.rowIds.TAG_WOOD))
                 {
                     Debug.LogWarning("There was no wood in the village. Providing wood!");
                     var tile = HoneyFramework.World.GetInstance().GetHexAt(goodVillage.GetPosition());
@@ -1388,6 +1388,14 @@ namespace TheAwakening {
                 max += ao.phases.Count;
             }
             return ((float)eventNodesVisited.Count)/max;
+        }
+
+        /// <summary>
+        /// The adventures played so far, oldest first; callers trim it from the front.
+        /// </summary>
+        public List<AdventureInstance> GetLogBook()
+        {
+            return AdventureManager.GetInstance().turnEvents;
         }
 
         public void CleanupAdventureLogBook()

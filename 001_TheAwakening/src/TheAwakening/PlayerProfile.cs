@@ -1,9 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using GoogleFu.Items;
-using GoogleFu.Locations;
-using GoogleFu.Tags;
+using GoogleFu;
+using static GoogleFu.Tags;
 using HoneyFramework;
 using ProtoBuf;
 using UnityEngine;
@@ -170,7 +169,7 @@ namespace TheAwakening
         public static void InitializePlayerProfile()
         {
             FileError result = SaveManager.LoadProfile();
-            if (result != FileError.NoError)
+            if (result != FileError.None)
             {
                 FindProfile();
             }
@@ -190,7 +189,7 @@ namespace TheAwakening
                 result = SaveManager.LoadProfile();
             }
 
-            if (result != FileError.NoError)
+            if (result != FileError.None)
             {
                 string persistPath = Path.Combine(SaveManager.persistentPath, "Saves");
                 if(!Directory.Exists(persistPath))
@@ -204,7 +203,7 @@ namespace TheAwakening
                     {
                         string path = Path.Combine(d, SaveManager.profileSaveName);
                         result = SaveManager.LoadProfile(path, -1);
-                        if (result == FileError.NoError)
+                        if (result == FileError.None)
                         {
                             SaveManager.SetActiveProfile(SaveManager.Location.PersistentData, GetInstance().ID);
                             return;
@@ -224,7 +223,7 @@ namespace TheAwakening
                     {
                         string path = Path.Combine(d, SaveManager.profileSaveName);
                         result = SaveManager.LoadProfile(path, -1);
-                        if (result == FileError.NoError)
+                        if (result == FileError.None)
                         {
                             SaveManager.SetActiveProfile(SaveManager.Location.GameDirectory, GetInstance().ID);
                             return;

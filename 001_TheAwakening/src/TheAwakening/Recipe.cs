@@ -28,6 +28,11 @@ namespace TheAwakening
 
         public int requiresResearch;
         public bool canBeDismantled;
+        /// <summary>
+        /// Lowest random factor per material when dismantling; the recipe table has no column
+        /// for it, so it stays 0 like the other dismantle rolls.
+        /// </summary>
+        public float reyieldChancePerMat;
 
         public int craftedCount;
 

@@ -3,8 +3,6 @@ using ProtoBuf;
 using UnityEngine;
 using UnityEngine.UI;
 using HoneyFramework;
-using TheAwakening.Projects;
-using TheAwakening.Projects.Advanced;
 
 namespace TheAwakening
 {

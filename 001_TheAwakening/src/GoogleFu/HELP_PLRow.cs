@@ -1,0 +1,25 @@
+namespace GoogleFu
+{
+	[System.Serializable]
+	public class HELP_PLRow : IGoogleFuRow
+	{
+		public string _text;
+
+		public HELP_PLRow(string __text)
+		{
+			_text = __text.Trim();
+		}
+
+		public string GetStringData(string colID)
+		{
+			string data = string.Empty;
+			switch (colID.ToLower())
+			{
+				case "text":
+					data = _text;
+					break;
+			}
+			return data;
+		}
+	}
+}
