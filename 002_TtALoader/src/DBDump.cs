@@ -33,14 +33,17 @@ namespace TtALoader
             Console.WriteLine("Dumping: " + s);
             XmlSerializer xs = new XmlSerializer(typeof(DBDump<T, K>));
             DBDump<T, K> dump = new DBDump<T, K>(db, s);
-            xs.Serialize(File.Create(s + ".xml"), dump);
+            using (FileStream fs = File.Create(s + ".xml"))
+                xs.Serialize(fs, dump);
         }
 
         public static void Load(T db, string path)
         {
             Console.WriteLine("Loading: " + path);
             XmlSerializer xs = new XmlSerializer(typeof(DBDump<T, K>));
-            DBDump<T, K> dump = xs.Deserialize(File.Open(path, FileMode.Open)) as DBDump<T, K>;
+            DBDump<T, K> dump;
+            using (FileStream fs = File.Open(path, FileMode.Open))
+                dump = xs.Deserialize(fs) as DBDump<T, K>;
             List<K> val = GetInstanceField(typeof(T), db, "Rows") as List<K>;
             for (int i = 0; i < val.Count; i++)
             {

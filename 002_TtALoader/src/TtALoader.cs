@@ -35,9 +35,8 @@ namespace TtALoader
                     int size = int.Parse(splits[0]);
 
                     texData.Add(size, File.ReadAllBytes(path + "/fonts/" + splits[1]));
-                    Dictionary<int, TMP_Glyph> dict = bf.Deserialize(File.Open(path + "/fonts/" + splits[2], FileMode.Open))
-                        as Dictionary<int, TMP_Glyph>;
-                    chars.Add(size, dict);
+                    using (FileStream fs = File.Open(path + "/fonts/" + splits[2], FileMode.Open))
+                        chars.Add(size, bf.Deserialize(fs) as Dictionary<int, TMP_Glyph>);
                 }
             }
         }
@@ -84,7 +83,9 @@ namespace TtALoader
         {
             Console.WriteLine("Loading Adventures");
             XmlSerializer xs = new XmlSerializer(typeof(MasterDump));
-            MasterDump subDump = xs.Deserialize(File.Open(path + "/tl/Adventures.xml", FileMode.Open)) as MasterDump;
+            MasterDump subDump;
+            using (FileStream fs = File.Open(path + "/tl/Adventures.xml", FileMode.Open))
+                subDump = xs.Deserialize(fs) as MasterDump;
 
             for (int i = 0; i < subDump.adventures.Count; i++)
             {

@@ -376,6 +376,8 @@ namespace UnityEngine
         public void SetParent(Transform p, bool worldPositionStays)
         {
             if (p == parentT) return;
+            for (Transform t = p; t != null; t = t.parentT)
+                if (t == this) { Debug.LogError("Cannot set the parent of " + go.name + " to itself or one of its children"); return; }
             Vector3 wp = position, ws = lossyScale; Quaternion wr = rotation;
             bool wasActive = go.activeInHierarchy;
             Siblings()?.Remove(this);
