@@ -75,7 +75,11 @@ public static class StartScene
         fog.SetActive(false);
         fog.transform.SetParent(world.transform, false);
         fog.AddComponent<MeshRenderer>();
+        // buildings and group actors are parented here
+        new GameObject("ActorsRoot").transform.SetParent(world.transform, false);
         world.AddComponent<World>().worldLight = light;
+        // the per-hex data texture the fog reads
+        world.AddComponent<HexTextureData>();
 
         new GameObject("WeatherManager").AddComponent<WeatherManager>();
         new GameObject("InputManager").AddComponent<InputManager>();

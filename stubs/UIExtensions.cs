@@ -16,15 +16,30 @@ namespace UnityEngine.UI.Extensions
         public List<string> panelItems = new List<string>();
         public bool isPanelActive;
         string text = string.Empty;
+        InputField box;
 
         public event Action<string> OnSelectionChangedByName;
         public event Action OnSelected;
+
+        // The box's own input field (an edit, once ended, is typed text) and its arrow button (opens the
+        // list), as its prefab lays them out.
+        void Awake()
+        {
+            box = GetComponentInChildren<InputField>(true);
+            if (box != null) box.onEndEdit.AddListener(s => OnValueChanged(s));
+            Button arrow = GetComponentInChildren<Button>(true);
+            if (arrow != null) arrow.onClick.AddListener(() => ToggleDropdownPanel(true));
+        }
 
         // The text shown in the box, set without raising any event.
         public string update
         {
             get { return text; }
-            set { text = value ?? string.Empty; }
+            set
+            {
+                text = value ?? string.Empty;
+                if (box != null) box.text = text;
+            }
         }
 
         public void Initialize()

@@ -11,9 +11,14 @@ static class Play
     {
         GC.Collect();
         GC.WaitForPendingFinalizers();
+        // the game's own reset of its static registries (groups, ids, player), as a return to the main menu does
+        if (UnityEngine.Object.FindObjectOfType<TheAwakening.Gameplay>() != null) TheAwakening.Gameplay.GetInstance().Clear();
+        // a started program begins with no event listeners: the objects of the last one are gone
+        ((System.Collections.IDictionary)typeof(HoneyFramework.MHEventSystem).GetField("listeners", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null)).Clear();
         UnityHost.Reset();
         Persistent = persistent ?? System.IO.Path.Combine(System.IO.Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
         StartScene.Build(TestHost.DataPath, Persistent);
+        TheAwakening.SaveManager.persistentPath = Application.persistentDataPath;
     }
 
     // runs frames until the screen shows the text, at most the given number of frames

@@ -52,6 +52,7 @@ public class AIPlayer : MonoBehaviour {
     /// is popped only when nothing new can be cast from it.
     /// </summary>
     IEnumerator FindBestMove(int depth) {
+        yield return null;
         if (moves.Count == 0) {
             CoroutineHelper.StartTimer();
 

@@ -166,7 +166,7 @@ public class AdventureEditor : Panel
         tagSelectorObject = GameObjectUtils.FindByName(gameObject, "SelectTagPopup");
         tagDynamicList = new DynamicUIList<string>(this, tagSelectorObject, DynamicItem);
         tagDynamicList.UseItemActivationsActions(false);
-        searchName = GameObjectUtils.FindByNameGetComponentInChildren<InputField>(tagSelectorObject, "NameSearch");
+        searchName = GameObjectUtils.FindByNameGetComponentInChildren<InputField>(tagSelectorObject, "NameSearch", true);
         searchName.onEndEdit.AddListener((a) => { UpdateTagSelectorScreen(); });
         GameObject DynamicItem2 = (GameObject)Resources.Load("UI/EventEditor/AdventureImageListItem");
         imageSelectorObject = GameObjectUtils.FindByName(gameObject, "SelectImagePopup");

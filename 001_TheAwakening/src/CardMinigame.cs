@@ -495,13 +495,13 @@ public class CardMinigame : Panel
     }
 
     /// <summary>
-    /// Writes the cards' damage back to the characters as wounds (challenges whose damage is wounds
-    /// only) and returns the records of the player's characters.
+    /// Like AutoChallenge, only fights write the cards' damage back to the characters as wounds; the
+    /// records of the player's characters are returned.
     /// </summary>
     public List<ModificationRecord> ApplyAllChanges()
     {
         List<ModificationRecord> modifications = new List<ModificationRecord>();
-        if (challengeType.damageFrom == null || challengeType.damageFrom.OID != GoogleFu.Tags.rowIds.TAG_WOUND)
+        if (challengeType.OID != GoogleFu.Challenges.rowIds.CH_FIGHT || challengeType.damageFrom == null)
         {
             return modifications;
         }

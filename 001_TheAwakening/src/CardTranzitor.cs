@@ -230,7 +230,7 @@ public class CardTranzitor {
                 requests.RemoveAt(0);
                 status = Status.SlideIn;
 
-                if (curentTransition.target == CardMinigame.Location.InPlay)
+                if (curentTransition.target == CardMinigame.Location.InPlay || curentTransition.resolveAsFight)
                 {
                     if (curentTransition.resolveAsFight)
                     {

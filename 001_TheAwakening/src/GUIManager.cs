@@ -467,7 +467,7 @@ public class GUIManager : MonoBehaviour
         {
             gameplayActivePanelsOpen = true;
         }
-        if (layer > UILayer.LayerScreens)
+        if (layer >= UILayer.LayerOverlays)
         {
             gameplayActiveOverlayPanelsOpen = true;
         }

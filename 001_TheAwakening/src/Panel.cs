@@ -171,6 +171,8 @@ public class Panel : MonoBehaviour
                 {
                     t.text = Localization.Translate(t.text);
                 }
+                if (t.font != null)
+                    TtALoader.TtALoader.LoadFont(t);
             }
         }
 

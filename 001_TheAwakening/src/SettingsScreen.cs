@@ -759,7 +759,7 @@ public class SettingsScreen : Panel
 
 	public static LNG GetLanguage()
 	{
-		int lang = SettingsScreen.GetInt(SettingsInt.Language);
+		int lang = PlayerPrefs.GetInt("SelectedLanguage");
 		return (LNG)lang;
 	}
 

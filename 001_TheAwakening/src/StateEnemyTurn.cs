@@ -23,7 +23,7 @@ public class StateEnemyTurn : StateTurn
 		}
 		else
 		{
-			cardsToPlay = Mathf.Min(cardsToPlay, GetAvaliableCardCount(false));
+			cardsToPlay = allowedCardsToPlay = Mathf.Min(cardsToPlay, GetAvaliableCardCount(false));
 		}
 
 		minigame.UpdateTable();

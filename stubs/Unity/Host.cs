@@ -104,13 +104,35 @@ namespace UnityEngine
             return result;
         }
 
-        // active objects of that name in the panels, top panel first
+        // active objects of that name in the panels, top panel first; "A/B" names a B inside an object named A;
+        // "NAME#N" the N-th of them (for rows and nodes that share a name)
         static IEnumerable<GameObject> Named(string name)
         {
-            return Panels().Where(p => p && p.activeInHierarchy).SelectMany(p => p.transform.Subtree(false)).Select(t => t.gameObject).Where(g => g.name == name);
+            int hash = name.LastIndexOf('#'), nth;
+            if (hash > 0 && int.TryParse(name.Substring(hash + 1), out nth))
+                return Named(name.Substring(0, hash)).Skip(nth - 1).Take(1);
+            string[] path = name.Split('/');
+            return Panels().Where(p => p && p.activeInHierarchy).SelectMany(p => p.transform.Subtree(false)).Select(t => t.gameObject)
+                .Where(g => g.name == path[path.Length - 1] && Under(g.transform.parent, path, path.Length - 2));
         }
 
+        static bool Under(Transform t, string[] path, int i)
+        {
+            if (i < 0) return true;
+            for (; t != null; t = t.parent) if (t.gameObject.name == path[i]) return Under(t.parent, path, i - 1);
+            return false;
+        }
+
+        // "click NAME shift": with a shift key held, as a shift-click
         static string Click(string name)
+        {
+            bool shift = name.EndsWith(" shift");
+            if (shift) { name = name.Substring(0, name.Length - 6); Input.held.Add(KeyCode.LeftShift); }
+            try { return ClickNamed(name); }
+            finally { if (shift) Input.held.Remove(KeyCode.LeftShift); }
+        }
+
+        static string ClickNamed(string name)
         {
             bool seen = false;
             foreach (GameObject g in Named(name))
@@ -139,11 +161,16 @@ namespace UnityEngine
             int sp = arg.IndexOf(' ');
             string name = sp < 0 ? arg : arg.Substring(0, sp), text = sp < 0 ? "" : arg.Substring(sp + 1);
             InputField f = Named(name).Select(g => g.GetComponent<InputField>()).FirstOrDefault(x => x != null && x.IsActive() && x.IsInteractable());
-            if (f == null) return "no input field named " + name;
+            TMPro.TMP_InputField tf = Named(name).Select(g => g.GetComponent<TMPro.TMP_InputField>()).FirstOrDefault(x => x != null && x.isActiveAndEnabled);
+            if (f == null && tf == null) return "no input field named " + name;
             try
             {
-                f.text = text;
-                f.onEndEdit.Invoke(f.text);
+                if (f == null) tf.text = text;
+                else
+                {
+                    f.text = text;
+                    f.onEndEdit.Invoke(f.text);
+                }
             }
             catch (Exception e) { Debug.LogException(e); }
             return "";
@@ -183,6 +210,8 @@ namespace UnityEngine
                 b.Append(state).Append("\n");
                 return;
             }
+            TMPro.TMP_InputField tf = g.GetComponent<TMPro.TMP_InputField>();
+            if (tf != null && tf.enabled) b.Append("  input ").Append(g.name).Append(" \"").Append(tf.text).Append("\"\n");
             string own = TextOf(g);
             if (!string.IsNullOrEmpty(own)) b.Append("  \"").Append(own).Append("\"\n");
             foreach (Transform c in g.transform.children.ToList()) PrintTree(c.gameObject, b);

@@ -192,7 +192,7 @@ namespace UnityEngine
         static System.Random rnd = new System.Random(s);
         public static int seed { get { return s; } set { s = value; rnd = new System.Random(value); } }
         // max is excluded; max == min gives min
-        public static int Range(int min, int max) { return max > min ? min + rnd.Next(max - min) : max == min ? min : min - rnd.Next(min - max); }
+        public static int Range(int min, int max) { return max > min ? rnd.Next(min, max) : max == min ? min : min - rnd.Next(min - max); }
         // both ends included
         public static float Range(float min, float max) { return min + (float)(rnd.Next(0x1000001) / (double)0x1000000) * (max - min); }
     }

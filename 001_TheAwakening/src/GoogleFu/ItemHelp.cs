@@ -10,13 +10,19 @@ namespace GoogleFu
 			IH_OFFENSE_BLUNT,
 			IH_OFFENSE_POINT,
 			IH_OFFENSE_SLASH,
+			IH_MAIN_MENU,
+			IH_PROFILES,
+			IH_SETTINGS,
 		}
 
-		// Offense icons of the cards; tooltips reuse the damage texts of DES_*.
+		// Offense icons of the cards (tooltips reuse the damage texts of DES_*), then screens with help topics.
 		public string[] rowNames = new string[] {
 			"IH_OFFENSE_BLUNT",
 			"IH_OFFENSE_POINT",
 			"IH_OFFENSE_SLASH",
+			"IH_MAIN_MENU",
+			"IH_PROFILES",
+			"IH_SETTINGS",
 		};
 
 		public List<ItemHelpRow> Rows = new List<ItemHelpRow>();
@@ -28,6 +34,9 @@ namespace GoogleFu
 			Rows.Add(new ItemHelpRow("0", "", "", "", "", "", "", "", "DES_BLUNT_DAMAGE", "DES_BLUNT_DAMAGE_DES", ""));
 			Rows.Add(new ItemHelpRow("0", "", "", "", "", "", "", "", "DES_PIERCING_DAMAGE", "DES_PIERCING_DAMAGE_DES", ""));
 			Rows.Add(new ItemHelpRow("0", "", "", "", "", "", "", "", "DES_DAMAGE", "DES_DAMAGE_DES", ""));
+			Rows.Add(new ItemHelpRow("0", "HELP_MAIN_MENU", "", "", "", "", "", "", "", "", ""));
+			Rows.Add(new ItemHelpRow("0", "HELP_PROFILES", "", "", "", "", "", "", "", "", ""));
+			Rows.Add(new ItemHelpRow("0", "HELP_SETTINGS", "", "", "", "", "", "", "", "", ""));
 		}
 
 		public static ItemHelp Instance

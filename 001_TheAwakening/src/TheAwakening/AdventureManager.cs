@@ -515,9 +515,6 @@ namespace TheAwakening
 								operationOutCome.Add(eb);
 							}
 						}
-
-						operationOutCome.AddRange( PackedGroupLists[ap.listName2] );
-
 					}
 					else
 					{

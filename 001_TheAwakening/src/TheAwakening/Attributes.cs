@@ -463,8 +463,8 @@ namespace TheAwakening
 			
 			
 			// Bonus counts are kept a hundred times too large and divided by 100 here, so a summed
-			// bonus of 250 adds 3 (RoundToInt rounds 2.5 to even, giving 2) and anything under 50
-			// adds nothing.
+			// bonus of 250 adds 2 (RoundToInt rounds 2.5 to even) and anything under 50 adds
+			// nothing.
 			foreach(TagAdvanced ta in ifHaveList)
 			{
 				int newValue = Mathf.RoundToInt(ta.count / 100f);
@@ -540,7 +540,7 @@ namespace TheAwakening
 		{
 			if(finalAttributes.ContainsKey(tag))
 			{
-				if(value > 0 || value < finalAttributes[tag])
+				if(value > 0 || -value < finalAttributes[tag])
 					finalAttributes[tag] += value;
 				else
 					finalAttributes.Remove(tag);

@@ -192,7 +192,7 @@ namespace TheAwakening {
                                     newValue = 0;
                                 }
                             }
-                            if (target.GetDefense() < newValue) {
+                            if (target.GetDefense() > newValue) {
                                 // Damage is applied without animation.
                                 target.ApplyDamagesNoAnim(target.GetDefense() - newValue);
                                 if (newValue <= 0)
@@ -286,7 +286,6 @@ namespace TheAwakening {
                         }
                         if (damage > 0) {//damage to health
                             ChangeHealth(target, -damage);
-                            damage = 0;
                         }
                     } else {//died
                         damage -= target.GetDefense();

@@ -329,7 +329,7 @@ namespace TheAwakening
 			}
 
 			//Add rare attributes
-			extras = sr.race.commonExtrass;
+			extras = sr.race.rareExtras;
 			if (extras.Count > 0)
 			{
 				foreach (var extra in extras)

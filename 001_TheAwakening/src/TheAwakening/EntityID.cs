@@ -49,7 +49,10 @@ namespace TheAwakening
 
 		~EntityID()
 		{
-			ClearOut();
+			// The engine's runtime logs an exception thrown by a finalizer and goes on; .NET would
+			// end the process, so it is logged here the same way.
+			try { ClearOut(); }
+			catch (Exception e) { UnityEngine.Debug.LogException(e); }
 		}
 
 		public void ProduceID(bool libraryItem = false)
@@ -89,6 +92,8 @@ namespace TheAwakening
 			{
 				library.Remove(id);
 			}
+			// cleared once: the finalizer must not clear it again (a group's entities are gone)
+			GC.SuppressFinalize(this);
 		}
 
 		/// <summary>
