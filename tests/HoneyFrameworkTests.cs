@@ -38,13 +38,13 @@ public class HoneyFrameworkTests
     {
         object owner = new object();
         int heard = 0;
-        MHEventSystem.RegisterListener(MHEvent.Name.GAMEPLAY_NEW_TURN, (s, e) => heard++, owner);
-        MHEventSystem.RegisterListener(MHEvent.Name.GAMEPLAY_NEW_TURN.ToString(), (s, e) => heard += 10, owner);
-        MHEventSystem.TriggerEvent(MHEvent.Name.GAMEPLAY_NEW_TURN, null, null);
-        MHEventSystem.TriggerEvent(MHEvent.Name.GAMEPLAY_NEW_TURN.ToString(), null, null);
+        MHEventSystem.RegisterListener(MHEvent.Name.GAMEPLAY_PRE_NEW_TURN, (s, e) => heard++, owner);
+        MHEventSystem.RegisterListener(MHEvent.Name.GAMEPLAY_PRE_NEW_TURN.ToString(), (s, e) => heard += 10, owner);
+        MHEventSystem.TriggerEvent(MHEvent.Name.GAMEPLAY_PRE_NEW_TURN, null, null);
+        MHEventSystem.TriggerEvent(MHEvent.Name.GAMEPLAY_PRE_NEW_TURN.ToString(), null, null);
         Assert.Equal(22, heard);
         MHEventSystem.UnRegisterListenersLinkedToObject(owner);
-        MHEventSystem.TriggerEvent(MHEvent.Name.GAMEPLAY_NEW_TURN, null, null);
+        MHEventSystem.TriggerEvent(MHEvent.Name.GAMEPLAY_PRE_NEW_TURN, null, null);
         Assert.Equal(22, heard);
     }
 

@@ -12,7 +12,13 @@ using Xunit;
 
 public class LoaderTests
 {
-    static string Tl(string file) { return Path.Combine(TestHost.DataPath, "tl", file); }
+    // the loader reads its files from the data folder it saw first in this process
+    static string Tl(string file)
+    {
+        if (Application.dataPath == "") TestHost.Begin();
+        string path = (string)typeof(global::TtALoader.TtALoader).GetField("path", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+        return Path.Combine(path, "tl", file);
+    }
 
     // runs the action with a shipped tl/ file changed, then puts the file and the English texts back
     static void WithChangedFile(string file, Func<string, string> change, Action action)

@@ -16,7 +16,7 @@ static class Play
         // a started program begins with no event listeners: the objects of the last one are gone
         ((System.Collections.IDictionary)typeof(HoneyFramework.MHEventSystem).GetField("listeners", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null)).Clear();
         UnityHost.Reset();
-        Persistent = persistent ?? System.IO.Path.Combine(System.IO.Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
+        Persistent = TestHost.NewFolders(persistent);
         StartScene.Build(TestHost.DataPath, Persistent);
         TheAwakening.SaveManager.persistentPath = Application.persistentDataPath;
     }

@@ -4,16 +4,38 @@ using UnityEngine;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
-// Starts each test on a fresh stand-in: the shipped Data folder and an empty persistent folder.
+// Starts each test on a fresh stand-in: its own copy of the shipped Data folder (the game writes
+// saves, modules and reports there) and an empty persistent folder beside it.
 static class TestHost
 {
-    public static string DataPath { get { return Path.Combine(AppContext.BaseDirectory, "Data"); } }
+    public static string DataPath { get; private set; } = Path.Combine(AppContext.BaseDirectory, "Data");
+
+    // a new test folder holding a copy of Data; or, given a persistent folder, the Data beside it
+    public static string NewFolders(string persistent = null)
+    {
+        if (persistent == null)
+        {
+            string root = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
+            string shipped = Path.Combine(AppContext.BaseDirectory, "Data");
+            foreach (string f in Directory.GetFiles(shipped, "*", SearchOption.AllDirectories))
+            {
+                string copy = Path.Combine(root, "Data", Path.GetRelativePath(shipped, f));
+                Directory.CreateDirectory(Path.GetDirectoryName(copy));
+                File.Copy(f, copy);
+            }
+            persistent = Path.Combine(root, "persistent");
+        }
+        Directory.CreateDirectory(persistent);
+        DataPath = Path.Combine(Path.GetDirectoryName(persistent), "Data");
+        return persistent;
+    }
 
     public static string Begin()
     {
         System.Globalization.CultureInfo.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
-        string persistent = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
-        Directory.CreateDirectory(persistent);
+        GC.Collect();
+        GC.WaitForPendingFinalizers();
+        string persistent = NewFolders();
         UnityHost.Reset();
         UnityHost.Configure(DataPath, persistent);
         return persistent;
