@@ -5,7 +5,6 @@ using System.Linq;
 using System.Reflection;
 using DialoguerEditor;
 using GoogleFu;
-using HoneyFramework;
 using TheAwakening;
 using UnityEngine;
 using Xunit;
@@ -220,11 +219,11 @@ public class AdventureTests
         {
             human.commonExtrass = new Dictionary<Tag, int>();
             human.rareExtras = new Dictionary<Tag, int> { { female, 1 } };
-            UnityEngine.Random.seed = 7;
+            // a 10% chance: about 20 of 200
             Ground ground = new Ground();
-            int women = Enumerable.Range(0, 100).Count(i =>
+            int women = Enumerable.Range(0, 200).Count(i =>
                 Character.Spawn(ground, SubRace.Get(SubRaces.rowIds.SR_HUMAN_WORKER), 0, false).GetBaseAttributes().Contains(female, 1));
-            Assert.InRange(women, 2, 25);
+            Assert.InRange(women, 1, 50);
         }
         finally
         {

@@ -108,12 +108,12 @@ public class AIPlayer : MonoBehaviour {
                                 newSN.UpdateValues(true, true);
 
                                 cSN.subsequentCardCasts[skill] = newSN;
-                                // Fresh clone ready for the next child; the clone filled in above
-                                // now belongs to cSN.
-                                newSN = cSN.Clone();
                                 castedSomething = true;
                                 if (curNodes.Count < depth)
                                     curNodes.Add(newSN);
+                                // Fresh clone ready for the next child; the clone filled in above
+                                // now belongs to cSN.
+                                newSN = cSN.Clone();
                                 break;
                             }
                         }

@@ -156,7 +156,8 @@ public class Inventory : Panel
 
     public void SplitCount(int value)
     {
-        splitCount = value;
+        // MoveStack has already moved the items when it confirms
+        splitCount = -2;
     }
 
     public void SplitClosed()
@@ -166,8 +167,8 @@ public class Inventory : Panel
 
     /// <summary>
     /// Runs as a coroutine because the split amount may come from a popup. splitCount is -1 while
-    /// waiting, -2 when the popup is closed without a choice, and a positive count to move;
-    /// anything not above zero moves nothing.
+    /// waiting, -2 once the popup closes (a confirmed popup has moved the items itself), and a
+    /// positive count to move here; anything not above zero moves nothing.
     /// </summary>
     IEnumerator SplitStack(DragContainer from, DragContainer to, CountEntityBase what)
     {
@@ -739,8 +740,8 @@ public class Inventory : Panel
     }
 
     /// <summary>
-    /// Wraps current into 0..count-1, then steps away from excluded in the given direction. This
-    /// needs at least two groups, or count above zero, to end.
+    /// Wraps current into 0..count-1, then steps away from excluded in the given direction; a
+    /// single group stays at 0.
     /// </summary>
     private int GetIndex(int excluded, int current, int count, bool upDir)
     {
@@ -749,7 +750,7 @@ public class Inventory : Panel
         if (current >= count)
             current = 0;
 
-        if (current == excluded)
+        if (current == excluded && count > 1)
             return GetIndex(excluded, upDir ? current + 1 : current - 1, count, upDir);
         else
             return current;

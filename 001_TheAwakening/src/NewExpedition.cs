@@ -206,6 +206,13 @@ public class NewExpedition : Panel
         // Listeners from Awake and Start are tied to this object and go away together here.
         MHEventSystem.UnRegisterListenersLinkedToObject(this);
         base.ClosePanel();
+        if (overviewAfterClose)
+        {
+            if (sourceGroup is Settlement)
+                GUIManager.GetPanelThenClass<SettlementOverview>(GUIManager.Panels.SettlementOverview, GUIManager.UILayer.LayerScreens).SetVillage(sourceGroup as Settlement);
+            else if (Expedition.expeditions.Contains(sourceGroup as Expedition))
+                GUIManager.GetPanelThenClass<ExpeditionOverview>(GUIManager.Panels.ExpeditionOverview, GUIManager.UILayer.LayerScreens).Set(sourceGroup as Expedition);
+        }
     }
 
     public void DragAndDropStarted(object pObject, System.EventArgs e)

@@ -58,7 +58,7 @@ public class RecipePopup : Panel {
 		btConfirm = gameObject.FindByNameGetComponent<Button>("ButtonConfirm");
 		
 
-		GameObject invGroup = GameObjectUtils.FindByName ("Inventory");
+		GameObject invGroup = gameObject.FindByName ("Inventory");
 		inventory = new DynamicUIList<CountEntityBase> (this, invGroup, invItemBase);
 		inventory.SetDragAndDropMode (DynamicUIList<CountEntityBase>.DragAndDrop.Item,
 		                              invItemBase, DynamicUIItem.Mode.CountEntity1Liner);

@@ -52,8 +52,8 @@ public class SettlementOverview : Panel
 
         GameObject buildingsGameObject = GameObjectUtils.FindByName(gameObject, "Buildings");
         buildings = new DynamicUIList<CountEntityBase>(this, buildingsGameObject, prefabBuildingsList);
-        // Clicking a building in the list does not trigger the usual item actions. Right-click
-        // opens info and a change event leads to demolition.
+        // Item actions go on each row itself, not on its selectables: right-click opens info, and
+        // the row's button raises the change event that leads to demolition.
         buildings.UseItemActivationsActions(false);
         buildingCount = GameObjectUtils.FindByNameGetComponent<Text>(buildingsGameObject, "BuildingsCount");
 

@@ -107,7 +107,7 @@ public class SettlementTasks : Panel
                     if (currentTask.GetTaskType() == mode)
                     {
                         currentTask.RemoveWorkerIfNeeded(character);
-                        Update();
+                        RefreshScreen(true);
                         return;
                     }
                     else

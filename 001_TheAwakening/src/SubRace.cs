@@ -59,7 +59,7 @@ public class SubRace : DBExport {
         expectedSocialStrenght = data._expectedsocial;
         classGraphic = data._classicon;
         canUseWeapons = data._canuseweapon;
-        canUseArmour = data._canuseweapon;
+        canUseArmour = data._canusearmour;
         canUseJewlery = data._canusejewlery;
         canUseArtifact = data._canuseartifact;
 

@@ -76,6 +76,7 @@ namespace UnityEngine
                 case "screen": return Print();
                 case "quit": QuitRequested = true; return "";
                 case "click": result = Click(arg); break;
+                case "drag": result = Drag(arg); break;
                 case "type": result = Type(arg); break;
                 case "key":
                     KeyCode k;
@@ -123,16 +124,45 @@ namespace UnityEngine
             return false;
         }
 
-        // "click NAME shift": with a shift key held, as a shift-click
+        // "click NAME shift": with a shift key held, as a shift-click; "click NAME right": with the right button
         static string Click(string name)
         {
-            bool shift = name.EndsWith(" shift");
-            if (shift) { name = name.Substring(0, name.Length - 6); Input.held.Add(KeyCode.LeftShift); }
-            try { return ClickNamed(name); }
+            bool shift = name.EndsWith(" shift"), right = name.EndsWith(" right");
+            if (shift || right) name = name.Substring(0, name.LastIndexOf(' '));
+            if (shift) Input.held.Add(KeyCode.LeftShift);
+            try { return ClickNamed(name, right ? PointerEventData.InputButton.Right : PointerEventData.InputButton.Left); }
             finally { if (shift) Input.held.Remove(KeyCode.LeftShift); }
         }
 
-        static string ClickNamed(string name)
+        // "drag FROM TO [shift]": as Unity does for a drag from one object onto another: pointer down, begin drag and
+        // drag on the source, pointer up on it, then end drag with the pointer over the target
+        static string Drag(string arg)
+        {
+            bool shift = arg.EndsWith(" shift");
+            if (shift) arg = arg.Substring(0, arg.Length - 6);
+            string[] p = arg.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+            if (p.Length != 2) return "usage: drag FROM TO [shift]";
+            GameObject from = Named(p[0]).FirstOrDefault(g => g.GetComponents<IBeginDragHandler>().Any(h => !(h is Behaviour b) || b.isActiveAndEnabled));
+            GameObject to = Named(p[1]).FirstOrDefault();
+            if (from == null) return "nothing to drag named " + p[0];
+            if (to == null) return "no object named " + p[1];
+            if (shift) Input.held.Add(KeyCode.LeftShift);
+            PointerEventData data = new PointerEventData(EventSystem.current) { button = PointerEventData.InputButton.Left, position = Input.mousePosition, pointerEnter = from };
+            try
+            {
+                foreach (IPointerDownHandler h in from.GetComponents<IPointerDownHandler>()) h.OnPointerDown(data);
+                foreach (IBeginDragHandler h in from.GetComponents<IBeginDragHandler>()) h.OnBeginDrag(data);
+                foreach (IDragHandler h in from.GetComponents<IDragHandler>()) h.OnDrag(data);
+                data.pointerEnter = to;
+                foreach (IPointerUpHandler h in from.GetComponents<IPointerUpHandler>()) h.OnPointerUp(data);
+                foreach (IEndDragHandler h in from.GetComponents<IEndDragHandler>()) h.OnEndDrag(data);
+            }
+            catch (Exception e) { Debug.LogException(e); }
+            finally { if (shift) Input.held.Remove(KeyCode.LeftShift); }
+            return "";
+        }
+
+        static string ClickNamed(string name, PointerEventData.InputButton button)
         {
             bool seen = false;
             foreach (GameObject g in Named(name))
@@ -142,7 +172,7 @@ namespace UnityEngine
                 if (s == null && handlers.Count == 0) continue;
                 seen = true;
                 if (s != null && !(s.IsActive() && s.IsInteractable())) continue;
-                PointerEventData data = new PointerEventData(EventSystem.current) { button = PointerEventData.InputButton.Left, position = Input.mousePosition, pointerEnter = g };
+                PointerEventData data = new PointerEventData(EventSystem.current) { button = button, position = Input.mousePosition, pointerEnter = g };
                 try
                 {
                     // as Unity does: pointer down, pointer up, then click

@@ -160,6 +160,19 @@ namespace GoogleFu
 			"UI_YOU_ARE_ABOUT_TO_REMOVE_MODULE",
 			"UI_YOU_HAVE_LOST",
 			"UI_YOU_HAVE_WON",
+			"UI_RESUME",
+			"UI_SAVE_GAME",
+			"UI_LOAD_GAME",
+			"UI_LOAD_AUTOSAVE",
+			"UI_SCORE",
+			"UI_SETTINGS",
+			"UI_KEEP_PLAYING",
+			"UI_GAME_SUMMARY",
+			"UI_TURN_LIMIT_REACHED",
+			"UI_MAIN_QUEST",
+			"UI_GIANTS_QUEST",
+			"UI_ADVANCEMENT_VICTORY",
+			"UI_DIFFICULTY",
 		};
 
 		public List<UI_ENRow> Rows = new List<UI_ENRow>();
@@ -322,6 +335,19 @@ namespace GoogleFu
 			Rows.Add(new UI_ENRow("You are about to remove module"));
 			Rows.Add(new UI_ENRow("You have lost!"));
 			Rows.Add(new UI_ENRow("You have won!"));
+			Rows.Add(new UI_ENRow("Resume"));
+			Rows.Add(new UI_ENRow("Save Game"));
+			Rows.Add(new UI_ENRow("Load Game"));
+			Rows.Add(new UI_ENRow("Load Autosave"));
+			Rows.Add(new UI_ENRow("Score"));
+			Rows.Add(new UI_ENRow("Settings"));
+			Rows.Add(new UI_ENRow("Keep Playing"));
+			Rows.Add(new UI_ENRow("Game Summary"));
+			Rows.Add(new UI_ENRow("The turn limit has been reached."));
+			Rows.Add(new UI_ENRow("Main Quest"));
+			Rows.Add(new UI_ENRow("Giants Quest"));
+			Rows.Add(new UI_ENRow("Advancement Victory"));
+			Rows.Add(new UI_ENRow("Difficulty"));
 		}
 
 

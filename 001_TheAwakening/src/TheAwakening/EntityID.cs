@@ -92,6 +92,8 @@ namespace TheAwakening
 			{
 				library.Remove(id);
 			}
+			// cleared once: the finalizer must not clear it again (a group's entities are gone)
+			GC.SuppressFinalize(this);
 		}
 
 		/// <summary>

@@ -186,6 +186,7 @@ namespace TheAwakening
 		static public void ClearGroups()
 		{
 			ownedGroups.Clear();
+			groundInstance = null;
 		}
 
 		/// <summary>

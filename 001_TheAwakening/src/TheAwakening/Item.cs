@@ -618,6 +618,7 @@ namespace TheAwakening{
         /// </summary>
         public static void InitializeItems()
         {
+			list.Clear();
 			List<Tag> materials = Tag.list.FindAll ( o=> o.resourceTag && o.visibleTag == true );
 			
 			foreach (Tag tag in materials) {

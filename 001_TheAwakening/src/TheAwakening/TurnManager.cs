@@ -22,15 +22,50 @@ namespace TheAwakening
 
 		public void EndTurnProcess()
 		{
-			// Started as a coroutine, but the work below runs in full on the first step because it
-			// never yields before finishing.
+			// The player's pass runs in full on the first step; the AI groups then move one by
+			// one, and the new turn starts when the last of them has stopped.
 			StartCoroutine(UpdateEndTurnActions());
 		}
 
 		IEnumerator UpdateEndTurnActions()
 		{
 			EndTurnBasicActions();
-			yield break;
+			yield return StartCoroutine(AIGroupsActions());
+			Gameplay.GetInstance().StartTurn();
+		}
+
+		/// <summary>
+		/// AI expeditions regain MP and forget last turn's targets. An enemy group goes for the
+		/// nearest player group within its sight radius scaled by the aggressiveness setting;
+		/// Gameplay.ProcessMovementPath stops it where its MP run out and starts the attack. Each
+		/// move, and the encounter it opens, ends before the next group moves.
+		/// </summary>
+		IEnumerator AIGroupsActions()
+		{
+			foreach (Expedition e in Expedition.expeditions.FindAll(o => o.Owner == GroupBase.GroupOwner.AI))
+			{
+				e.RefreshMP(false);
+				e.RefreshAttackedTargets();
+				while (Gameplay.IsGameplayBusy())
+					yield return null;
+				if (!Expedition.expeditions.Contains(e) || e.LocalFormation == null || e.GetEncounterMode() != GroupBase.EncounterMode.Enemy)
+					continue;
+				int range = Mathf.RoundToInt(e.visibilityRadius * Gameplay.AIAggroRangeScale());
+				GroupBase target = null;
+				foreach (GroupBase g in GroupBase.GetGroups(GroupBase.GroupOwner.Player))
+				{
+					int d = HexCoordinates.HexDistance(e.GetPosition(), g.GetPosition());
+					if (d > 0 && d <= range && (target == null || d < HexCoordinates.HexDistance(e.GetPosition(), target.GetPosition())))
+						target = g;
+				}
+				if (target == null)
+					continue;
+				e.LocalFormation.GoTo(target.GetPosition());
+				while (Gameplay.IsGameplayBusy())
+					yield return null;
+				if (Expedition.expeditions.Contains(e))
+					e.SetVisibility(World.GetInstance().GetHexAt(e.GetPosition()).GetVisibility() == Hex.Visibility.Visible, false);
+			}
 		}
 
 		void EndTurnBasicActions()
