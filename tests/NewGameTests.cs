@@ -25,12 +25,15 @@ public static class NewGame
     // answers the events that are open with their first choice and closes them, until the HUD shows
     public static string ToHUD()
     {
-        for (int i = 0; i < 60; i++)
+        // at least 600 frames, and up to ten seconds for a save read by a background worker
+        var clock = System.Diagnostics.Stopwatch.StartNew();
+        for (int i = 0; i < 60 || clock.ElapsedMilliseconds < 10000; i++)
         {
             string screen = Play.Do("screen");
             if (screen.Contains("[HUD]") && !screen.Contains("[Loading_")) return screen;
             if (screen.Contains("button CloseButton")) Play.Do("click CloseButton");
             else if (screen.Contains("[ResolveEvent]")) Play.Do("key Alpha1");
+            if (i >= 60) System.Threading.Thread.Sleep(20);
             UnityHost.Frames(10);
         }
         return Play.Until("[HUD]");
@@ -56,6 +59,8 @@ public class NewGameTests
         string hud = NewGame.ToHUD();
 
         Assert.Equal(World.Status.WORLD_READY, World.GetInstance().status);
+        Assert.NotEmpty(World.GetInstance().land);
+        Assert.All(World.GetInstance().land, h => Assert.NotNull(h.terrainType));
         Assert.Equal(1, Gameplay.GetInstance().turnNumber);
         Assert.Equal("TAG_BOG_" + god.ToUpper(), Player.GetInstance().selectedGod.Get().OIDstring);
         Settlement village = Player.GetInstance().FindPlayerVillage();

@@ -21,6 +21,9 @@ static class Play
         // after a test begun with TestHost.Begin there is no Gameplay to reset: the last game's groups go here
         TheAwakening.Settlement.settlements.Clear(); TheAwakening.Settlement.staticSettlements.Clear(); TheAwakening.Expedition.expeditions.Clear(); TheAwakening.GroupBase.ClearGroups();
         UnityHost.Reset();
+        // the engine seeds its random numbers from the clock; a test starts from one seed, so each
+        // run plays the same map
+        UnityEngine.Random.seed = 1;
         Persistent = TestHost.NewFolders(persistent);
         StartScene.Build(TestHost.DataPath, Persistent);
         TheAwakening.SaveManager.persistentPath = Application.persistentDataPath;

@@ -73,9 +73,10 @@ public class SavesTests
 
         Play.ToMainMenu(Play.Persistent);
         Play.Do("click Continue");
-        string hud = NewGame.ToHUD();
+        NewGame.ToHUD();
         Assert.Equal(saved, GameState());
-        Assert.Contains("[HUD]\n  \"" + Gameplay.GetInstance().turnNumber + "\"", hud);
+        // the HUD fills in its texts a few frames after it opens
+        Play.Until("[HUD]\n  \"" + Gameplay.GetInstance().turnNumber + "\"");
     }
 
     [Fact]

@@ -49,6 +49,7 @@ public class TablesTests
         Localization.Initialize();
         Assert.Equal("Armoured Bear", Localization.Translate("DES_BEAR_ARMOURED"));
         Assert.Equal("Yes", Localization.Translate("UI_YES"));
+        Assert.Equal(GoogleFu.HELP_EN.Instance.Rows[0]._text, Localization.Translate(GoogleFu.HELP_EN.Instance.rowNames[0]));
         Localization.translation.Clear();
         PlayerPrefs.SetInt("SelectedLanguage", (int)Localization.LNG.DE);
         Localization.Initialize();

@@ -166,7 +166,7 @@ public class VillageTests
         Settlement village = Village();
         Item weapon = village.GetItems().Select(c => c.entity.GetAsItem()).Single(i => i.owner != null);
         Character owner = weapon.owner;
-        Tag property = weapon.GetAttributes().GetFinalProperties().First().tag;
+        Tag property = weapon.GetAttributes().GetFinalProperties().First(p => p.tag.useCount).tag;
         int with = owner.GetAttributes().GetAttributeNotNull(property).count;
         Play.Do("key E");
         Play.Do("click " + Row("VillagersList", village.GetCharacters(), village.FindCoutEntityBase(owner)));
