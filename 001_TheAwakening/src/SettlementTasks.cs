@@ -197,7 +197,7 @@ public class SettlementTasks : Panel
         {
             if (this.mode == TaskInstance.Type.Gathering)
             {
-                if (Theodor.Instance.CurentLessonIs(Theodor.Lesson.Gather2))
+                if (Theodor.GetInstance().CurentLessonIs(Theodor.Lesson.Gather2))
                 {
                     // The Gather2 lesson counts as done once a worker is on a food-tagged task
                     // that is not a building task.
@@ -207,8 +207,8 @@ public class SettlementTasks : Panel
                     {
                         if (foodTask.workers != null && foodTask.workers.Count > 0)
                         {
-                            Theodor.Instance.MarkFinished(Theodor.Lesson.Gather1);
-                            Theodor.Instance.MarkFinished(Theodor.Lesson.Gather2);
+                            Theodor.GetInstance().MarkFinished(Theodor.Lesson.Gather1);
+                            Theodor.GetInstance().MarkFinished(Theodor.Lesson.Gather2);
                         }
                     }
                 }
@@ -251,15 +251,15 @@ public class SettlementTasks : Panel
     public override void ClosePanel()
     {
         base.ClosePanel();
-        if (Theodor.Instance.CurentLessonIs(Theodor.Lesson.Gather2) || Theodor.Instance.CurentLessonIs(Theodor.Lesson.Craft2) || Theodor.Instance.CurentLessonIs(Theodor.Lesson.Craft4))
-            Theodor.Instance.Close();
+        if (Theodor.GetInstance().CurentLessonIs(Theodor.Lesson.Gather2) || Theodor.GetInstance().CurentLessonIs(Theodor.Lesson.Craft2) || Theodor.GetInstance().CurentLessonIs(Theodor.Lesson.Craft4))
+            Theodor.GetInstance().Close();
     }
 
     public void SetGroup(GroupBase group, TaskInstance.Type mode)
     {
         // Any open tutorial hint is closed before the mode changes; RefreshScreen reopens the one
         // that fits the new mode.
-        Theodor.Instance.Close();
+        Theodor.GetInstance().Close();
 
         managedGroup = group;
         this.mode = mode;
@@ -384,7 +384,7 @@ public class SettlementTasks : Panel
 
         if (this.mode == TaskInstance.Type.Gathering)
         {
-            Theodor.Instance.Open(Theodor.Lesson.Gather2, false);
+            Theodor.GetInstance().Open(Theodor.Lesson.Gather2, false);
         }
 
         if (mode == TaskInstance.Type.Crafting)
@@ -392,12 +392,12 @@ public class SettlementTasks : Panel
             TaskInstance clothesTask = managedGroup.groupTasks.Find(o => o.entity.Get() != null && o.recipe.Get() == Recipe.Get(GoogleFu.Recipes.rowIds.REC_CLOTHES));
             if (clothesTask == null)
             {
-                Theodor.Instance.Open(Theodor.Lesson.Craft2, false);
+                Theodor.GetInstance().Open(Theodor.Lesson.Craft2, false);
             }
             else
             {
                 if (clothesTask.workers == null || clothesTask.workers.Count < 1)
-                    Theodor.Instance.Open(Theodor.Lesson.Craft4, false);
+                    Theodor.GetInstance().Open(Theodor.Lesson.Craft4, false);
             }
         }
     }
