@@ -150,11 +150,11 @@ public class SavesTests
         player.GetAttributes().SetAttributeTo(GoogleFu.Tags.rowIds.TAG_QUEST_MAIN1, 1);
         Play.Do("click God");
         string quest = Play.Until("toggle ToggleMainQuest on \"Main Quest\"");
-        Assert.Contains("\"✓\"\n  \"UI_MAIN_QUEST_STEP_1\"\n  \"UI_MAIN_QUEST_STEP_2\"\n  \"" + Localization.Translate(God.Get(player.selectedGod.Get()).name) + "\"", quest);
+        Assert.Contains("\"✓\"\n  \"Main quest, step 1\"\n  \"Main quest, step 2\"\n  \"" + Localization.Translate(God.Get(player.selectedGod.Get()).name) + "\"", quest);
 
         Play.Do("click ToggleAdvancement");
         string advancement = Play.Do("screen");
-        Assert.DoesNotContain("UI_MAIN_QUEST_STEP_1", advancement);
+        Assert.DoesNotContain("Main quest, step 1", advancement);
         Assert.Contains("\"Current population: " + player.DominationByPopulationCount() + "\"", advancement);
         Assert.Contains("\"Currently met: 0\"", advancement);
 

@@ -173,6 +173,35 @@ namespace GoogleFu
 			"UI_GIANTS_QUEST",
 			"UI_ADVANCEMENT_VICTORY",
 			"UI_DIFFICULTY",
+			"UI_NEW_GAME",
+			"UI_EVENTS_EDITOR",
+			"UI_CREDITS",
+			"UI_CHANGE_PROFILE",
+			"UI_END_TURN",
+			"UI_KEEP",
+			"UI_RESHUFFLE_FREE",
+			"UI_RESHUFFLE_ENEMY",
+			"UI_RESHUFFLE_DISCARD",
+			"UI_SURRENDER",
+			"UI_SKIP",
+			"UI_NO_MORE_MOVES",
+			"UI_MAIN_QUEST_STEP_1",
+			"UI_MAIN_QUEST_STEP_2",
+			"UI_MAIN_QUEST_STEP_3",
+			"UI_MAIN_QUEST_STEP_4",
+			"UI_MAIN_QUEST_STEP_5",
+			"UI_MAIN_QUEST_STEP_6",
+			"UI_MAIN_QUEST_STEP_7",
+			"UI_MAIN_QUEST_STEP_8",
+			"UI_GIANTS_QUEST_STEP_1",
+			"UI_GIANTS_QUEST_STEP_2",
+			"UI_GIANTS_QUEST_STEP_3",
+			"UI_GIANTS_QUEST_STEP_4",
+			"UI_GIANTS_QUEST_STEP_5",
+			"UI_GIANTS_QUEST_STEP_6",
+			"UI_GIANTS_QUEST_STEP_7",
+			"UI_GIANTS_QUEST_STEP_8",
+			"UI_GIANTS_QUEST_STEP_9",
 		};
 
 		public List<UI_ENRow> Rows = new List<UI_ENRow>();
@@ -348,6 +377,35 @@ namespace GoogleFu
 			Rows.Add(new UI_ENRow("Giants Quest"));
 			Rows.Add(new UI_ENRow("Advancement Victory"));
 			Rows.Add(new UI_ENRow("Difficulty"));
+			Rows.Add(new UI_ENRow("New Game"));
+			Rows.Add(new UI_ENRow("Events Editor"));
+			Rows.Add(new UI_ENRow("Credits"));
+			Rows.Add(new UI_ENRow("Change Profile"));
+			Rows.Add(new UI_ENRow("End Turn"));
+			Rows.Add(new UI_ENRow("Keep"));
+			Rows.Add(new UI_ENRow("Reshuffle"));
+			Rows.Add(new UI_ENRow("Reshuffle the Enemy's Hand"));
+			Rows.Add(new UI_ENRow("Reshuffle with the Discard"));
+			Rows.Add(new UI_ENRow("Surrender"));
+			Rows.Add(new UI_ENRow("Skip"));
+			Rows.Add(new UI_ENRow("No more moves"));
+			Rows.Add(new UI_ENRow("Main quest, step 1"));
+			Rows.Add(new UI_ENRow("Main quest, step 2"));
+			Rows.Add(new UI_ENRow("Main quest, step 3"));
+			Rows.Add(new UI_ENRow("Main quest, step 4"));
+			Rows.Add(new UI_ENRow("Main quest, step 5"));
+			Rows.Add(new UI_ENRow("Main quest, step 6"));
+			Rows.Add(new UI_ENRow("Main quest, step 7"));
+			Rows.Add(new UI_ENRow("Main quest, step 8"));
+			Rows.Add(new UI_ENRow("Giants quest, step 1"));
+			Rows.Add(new UI_ENRow("Giants quest, step 2"));
+			Rows.Add(new UI_ENRow("Giants quest, step 3"));
+			Rows.Add(new UI_ENRow("Giants quest, step 4"));
+			Rows.Add(new UI_ENRow("Giants quest, step 5"));
+			Rows.Add(new UI_ENRow("Giants quest, step 6"));
+			Rows.Add(new UI_ENRow("Giants quest, step 7"));
+			Rows.Add(new UI_ENRow("Giants quest, step 8"));
+			Rows.Add(new UI_ENRow("Giants quest, step 9"));
 		}
 
 
