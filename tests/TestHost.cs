@@ -10,20 +10,24 @@ static class TestHost
 {
     public static string DataPath { get; private set; } = Path.Combine(AppContext.BaseDirectory, "Data");
 
-    // the run's test folders: a test's folder is removed when the next test begins, but for the
-    // first, whose data the loader keeps reading
-    static readonly string RunFolder = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
-    static string firstRoot, lastRoot;
+    // the run's test folders; the loader keeps reading the data it first saw, so they stay till the
+    // run ends, and a new run removes those of runs older than an hour
+    static readonly string RunFolder = NewRunFolder();
+
+    static string NewRunFolder()
+    {
+        foreach (string old in Directory.GetDirectories(Path.GetTempPath(), "game-tests-*"))
+            if (Directory.GetLastWriteTimeUtc(old) < DateTime.UtcNow.AddHours(-1))
+                try { Directory.Delete(old, true); } catch (IOException) { }
+        return Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
+    }
 
     // a new test folder holding a copy of Data; or, given a persistent folder, the Data beside it
     public static string NewFolders(string persistent = null)
     {
         if (persistent == null)
         {
-            if (lastRoot != null && lastRoot != firstRoot) Directory.Delete(lastRoot, true);
             string root = Path.Combine(RunFolder, Guid.NewGuid().ToString("N"));
-            firstRoot = firstRoot ?? root;
-            lastRoot = root;
             string shipped = Path.Combine(AppContext.BaseDirectory, "Data");
             foreach (string f in Directory.GetFiles(shipped, "*", SearchOption.AllDirectories))
             {
