@@ -976,9 +976,9 @@ public class AdventureEditor : Panel
                 path = Path.Combine(path, filename);
                 resultFile = File.Open(path, FileMode.Create);
                 Serializer.Serialize<MasterObject>(resultFile, mo);
+                resultFile.Close();
+                resultFile = null;
             }
-            resultFile.Close();
-            resultFile = null;
         }
         catch (Exception e2)
         {
