@@ -22,8 +22,12 @@ public static class Program
         string data = Setting(args, "--data", "GAME_DATA_PATH", Path.Combine(AppContext.BaseDirectory, "Data"));
         string persistent = Setting(args, "--persistent", "GAME_PERSISTENT_PATH",
             Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), ".game-persistent"));
+        // what the scripts write to the console goes to the log, as in the engine's player; the
+        // display keeps standard output
+        TextWriter display = Console.Out;
+        Console.SetOut(Console.Error);
         StartScene.Build(data, persistent);
-        UnityHost.Run(Console.In, Console.Out);
+        UnityHost.Run(Console.In, display);
     }
 
     static string Setting(string[] args, string option, string variable, string fallback)

@@ -11,7 +11,8 @@ namespace TMPro
     {
         public string text = string.Empty;
         public Color color = Color.white;
-        public TMP_FontAsset font;
+        // as TextMesh Pro gives every new text its settings' default font asset
+        public TMP_FontAsset font = TMP_FontAsset.Default;
         public float fontSize = 36;
     }
 
@@ -20,6 +21,17 @@ namespace TMPro
         public FaceInfo fontInfo = new FaceInfo();
         public Texture2D atlas;
         public Dictionary<int, TMP_Glyph> characterDictionary = new Dictionary<int, TMP_Glyph>();
+
+        static TMP_FontAsset defaultAsset;
+        public static TMP_FontAsset Default
+        {
+            get
+            {
+                if (defaultAsset == null)
+                    defaultAsset = new TMP_FontAsset { name = "Default SDF", atlas = new Texture2D(2, 2), fontInfo = { Name = "Default", PointSize = 36 } };
+                return defaultAsset;
+            }
+        }
     }
 
     // The face and atlas figures of a font asset.

@@ -171,8 +171,7 @@ public class Panel : MonoBehaviour
                 {
                     t.text = Localization.Translate(t.text);
                 }
-                if (t.font != null)
-                    TtALoader.TtALoader.LoadFont(t);
+                TtALoader.TtALoader.LoadFont(t);
             }
         }
 
