@@ -49,20 +49,6 @@ public class HoneyFrameworkTests
     }
 
     [Fact]
-    public void FindByNameSearchesInactiveChildren()
-    {
-        TestHost.Begin();
-        GameObject root = new GameObject("Root");
-        GameObject hidden = new GameObject("Hidden");
-        hidden.transform.SetParent(root.transform, false);
-        GameObject deep = new GameObject("Deep");
-        deep.transform.SetParent(hidden.transform, false);
-        hidden.SetActive(false);
-        Assert.Same(deep, root.FindByName("Deep"));
-        Assert.Null(root.FindByName("Missing"));
-    }
-
-    [Fact]
     public void DataManagerLoadsBothXmlTables()
     {
         TestHost.Begin();

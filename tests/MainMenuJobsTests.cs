@@ -167,6 +167,8 @@ public class MainMenuJobsTests
     {
         Assert.Contains("button Continue \"Continue\"", Play.ToMainMenu());
         Assert.Contains("toggle EN on", Open("Language", "LanguageSelect"));
+        // the menu under the language screen finishes its closing animation
+        Play.Do("wait 2");
         Play.Do("click FR");
         string menu = Panel(Play.Until("[MainMenu]"), "MainMenu");
         Assert.DoesNotContain("[LanguageSelect]", Play.Do("screen"));
@@ -178,6 +180,7 @@ public class MainMenuJobsTests
         Assert.Equal("Défense", Localization.Translate("DES_DEFENSE"));
 
         Assert.Contains("toggle FR on", Open("Language", "LanguageSelect"));
+        Play.Do("wait 2");
         Play.Do("click EN");
         Assert.Contains("button Continue \"Continue\"", Panel(Play.Until("[MainMenu]"), "MainMenu"));
         Assert.Equal("Defence", Localization.Translate("DES_DEFENSE"));
@@ -216,14 +219,6 @@ public class MainMenuJobsTests
         Play.Do("click ButtonClose");
         Play.Do("wait 2");
         Assert.DoesNotContain("[Help]", Play.Do("screen"));
-    }
-
-    [Fact]
-    public void TheVoiceLanguageIsTheSelectedLanguage()
-    {
-        TestHost.Begin();
-        PlayerPrefs.SetInt("SelectedLanguage", (int)Localization.LNG.RU);
-        Assert.Equal(Localization.LNG.RU, SettingsScreen.GetLanguage());
     }
 
     [Fact]

@@ -64,6 +64,8 @@ public class SavesTests
     public void ExitSavesAndContinueLoadsTheGameAfterARestart()
     {
         NewGame.Start();
+        // from the second turn on, each change of open screens checks for the end of the game
+        Gameplay.GetInstance().turnNumber = 3;
         MoveExpedition();
         string saved = GameState();
         PauseMenu("ButtonExit");
@@ -77,6 +79,7 @@ public class SavesTests
         Assert.Equal(saved, GameState());
         // the HUD fills in its texts a few frames after it opens
         Play.Until("[HUD]\n  \"" + Gameplay.GetInstance().turnNumber + "\"");
+        Assert.DoesNotContain("[GenericPopup]", Play.Do("wait 5") + Play.Do("screen"));
     }
 
     [Fact]
@@ -140,6 +143,27 @@ public class SavesTests
         string story = Play.Until("[GameSummaryStory]");
         Assert.Contains(Localization.Translate("DES_GOD_MAIN_QUEST_WIN_A"), story);
         Assert.True(PlayerProfile.GetProgress(Tag.Get(GoogleFu.Tags.rowIds.TAG_BOG_LADA)) > 0);
+    }
+
+    [Fact]
+    public void ALostGameEndsInGameOverAndItsStoryClosesToACleanMainMenu()
+    {
+        NewGame.Start();
+        Gameplay.GetInstance().turnNumber = 2;
+        foreach (GroupBase g in GroupBase.GetGroups(GroupBase.GroupOwner.Player))
+            foreach (CountEntityBase c in g.GetCharacters()) g.RemoveStack(c);
+        Play.Do("click God");
+        Play.Until("[DeityInfo]");
+        Play.Do("click CloseButton");
+        Play.Until("\"Your unprotected village has fallen.\"");
+        Play.Do("click Button1");
+        Assert.DoesNotContain("button ButtonKeepPlaying", Play.Until("button ButtonConcede"));
+        Play.Do("click ButtonConcede");
+        Play.Until("[GameSummaryStory]");
+        Play.Do("click ButtonClose");
+        string menu = Play.Until("[MainMenu]") + Play.Do("wait 5") + Play.Do("screen");
+        Assert.DoesNotContain("[GenericPopup]", menu);
+        Assert.DoesNotContain("[GameSummaryStats]", menu);
     }
 
     [Fact]

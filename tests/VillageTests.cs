@@ -92,6 +92,16 @@ public class VillageTests
     }
 
     [Fact]
+    public void SwitchingTheProductionTabChangesTheOfferedRecipes()
+    {
+        NewGame.Start();
+        Do("key V", "click ButtonCraft", "click AddTaskButton#1");
+        Assert.Contains("[RecipePopup]\n  \"Clothes\"", Play.Do("screen"));
+        Do("click ButtonCancel", "click ToggleConstruction", "click AddTaskButton#1");
+        Assert.Contains("[RecipePopup]\n  \"Palisade\"", Play.Do("screen"));
+    }
+
+    [Fact]
     public void ABuildingIsBuiltOverTurnsAndDemolishedFromTheOverview()
     {
         NewGame.Start();

@@ -268,8 +268,8 @@ public class SettlementTasks : Panel
             managedGroup.groupHadFuel = (managedGroup.GetFilteredFuel().Count > 0);
 
         // The rebuild is deferred through AfterStart, so the widget fields filled in Awake are
-        // ready when it runs.
-        AfterStart(UpdateWithGroup);
+        // ready when it runs; once the panel is open it runs on every mode switch.
+        AfterStart(UpdateWithGroup, true);
 
         SetTopNavbar(managedGroup);
     }
