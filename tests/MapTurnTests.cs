@@ -115,6 +115,18 @@ public class MapTurnTests
     }
 
     [Fact]
+    public void ADoubleClickOnTheVillagesHexOpensItsOverview()
+    {
+        NewGame.Start();
+        Vector3i village = Player.GetInstance().FindPlayerVillage().GetPosition();
+        ClickHex(village);
+        Assert.DoesNotContain("[SettlementOverview]", Play.Do("screen"));
+        Play.Do("wait 5");
+        ClickHex(village);
+        Assert.Contains("[SettlementOverview]", Play.Do("screen"));
+    }
+
+    [Fact]
     public void AnExpeditionWalksToAHexWithinReachAndTheFogOpensAroundIt()
     {
         NewGame.Start();

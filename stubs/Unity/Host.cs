@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's player loop, input devices and display: runs frames, takes typed lines
-// (click, type, key, mouse, wait, screen, quit) and prints what the open panels show.
+// (click, drag, type, key, scroll, mouse, wait, screen, quit) and prints what the open panels show.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -79,9 +79,24 @@ namespace UnityEngine
                 case "drag": result = Drag(arg); break;
                 case "type": result = Type(arg); break;
                 case "key":
-                    KeyCode k;
-                    if (!Enum.TryParse(arg, true, out k)) return "unknown key: " + arg;
-                    Input.pressed.Add(k);
+                    // "key K1 K2 ... [N]": the keys held together for N frames (1 by default)
+                    List<string> names = arg.Split(' ', StringSplitOptions.RemoveEmptyEntries).ToList();
+                    int frames = 1;
+                    if (names.Count > 1 && int.TryParse(names[names.Count - 1], out frames)) names.RemoveAt(names.Count - 1);
+                    List<KeyCode> keys = new List<KeyCode>();
+                    foreach (string name in names)
+                    {
+                        KeyCode k;
+                        if (!Enum.TryParse(name, true, out k) || int.TryParse(name, out _)) return "unknown key: " + name;
+                        keys.Add(k);
+                    }
+                    if (keys.Count == 0) return "usage: key KEYCODE... [FRAMES]";
+                    for (int i = 0; i < Math.Max(1, frames); i++) { Input.pressed.UnionWith(keys); Frame(); }
+                    break;
+                case "scroll":
+                    float delta;
+                    if (!float.TryParse(arg, NumberStyles.Float, CultureInfo.InvariantCulture, out delta)) return "usage: scroll N";
+                    Input.scroll = new Vector2(0, delta);
                     Frame();
                     break;
                 case "mouse":
@@ -192,7 +207,17 @@ namespace UnityEngine
             string name = sp < 0 ? arg : arg.Substring(0, sp), text = sp < 0 ? "" : arg.Substring(sp + 1);
             InputField f = Named(name).Select(g => g.GetComponent<InputField>()).FirstOrDefault(x => x != null && x.IsActive() && x.IsInteractable());
             TMPro.TMP_InputField tf = Named(name).Select(g => g.GetComponent<TMPro.TMP_InputField>()).FirstOrDefault(x => x != null && x.isActiveAndEnabled);
-            if (f == null && tf == null) return "no input field named " + name;
+            Slider slider = Named(name).Select(g => g.GetComponent<Slider>()).FirstOrDefault(x => x != null && x.IsActive() && x.IsInteractable());
+            if (f == null && tf == null && slider != null)
+            {
+                // a slider takes the number as a drag would set it: through value, which fires onValueChanged
+                float value;
+                if (!float.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out value)) return "not a number: " + text;
+                try { slider.value = value; }
+                catch (Exception e) { Debug.LogException(e); }
+                return "";
+            }
+            if (f == null && tf == null) return "no input field or slider named " + name;
             try
             {
                 if (f == null) tf.text = text;

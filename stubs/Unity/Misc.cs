@@ -124,9 +124,12 @@ namespace UnityEngine
         internal static HashSet<KeyCode> held = new HashSet<KeyCode>(), down = new HashSet<KeyCode>(), up = new HashSet<KeyCode>(), pressed = new HashSet<KeyCode>();
         public static Vector3 mousePosition { get; internal set; }
         public static Vector2 mouseScrollDelta { get; internal set; }
+        internal static Vector2 scroll;
 
         internal static void BeginFrame()
         {
+            mouseScrollDelta = scroll;
+            scroll = Vector2.zero;
             up = new HashSet<KeyCode>(held.Except(pressed));
             down = new HashSet<KeyCode>(pressed.Except(held));
             held = pressed;
@@ -135,7 +138,7 @@ namespace UnityEngine
         internal static void Clear()
         {
             held.Clear(); down.Clear(); up.Clear(); pressed.Clear();
-            mousePosition = Vector3.zero; mouseScrollDelta = Vector2.zero;
+            mousePosition = Vector3.zero; mouseScrollDelta = scroll = Vector2.zero;
         }
 
         public static bool GetKey(KeyCode key) { return held.Contains(key); }
@@ -144,7 +147,17 @@ namespace UnityEngine
         public static bool GetMouseButton(int button) { return GetKey(KeyCode.Mouse0 + button); }
         public static bool GetMouseButtonDown(int button) { return GetKeyDown(KeyCode.Mouse0 + button); }
         public static bool GetMouseButtonUp(int button) { return GetKeyUp(KeyCode.Mouse0 + button); }
-        public static float GetAxis(string axisName) { return 0f; }
+        // the engine's default axes, without its smoothing: arrows or A/D, arrows or W/S
+        public static float GetAxis(string axisName)
+        {
+            switch (axisName)
+            {
+                case "Horizontal": return Axis(KeyCode.RightArrow, KeyCode.D) - Axis(KeyCode.LeftArrow, KeyCode.A);
+                case "Vertical": return Axis(KeyCode.UpArrow, KeyCode.W) - Axis(KeyCode.DownArrow, KeyCode.S);
+                default: return 0f;
+            }
+        }
+        static float Axis(KeyCode a, KeyCode b) { return GetKey(a) || GetKey(b) ? 1f : 0f; }
         public static int touchCount { get { return 0; } }
         public static Touch GetTouch(int index) { throw new ArgumentOutOfRangeException(nameof(index)); }
     }

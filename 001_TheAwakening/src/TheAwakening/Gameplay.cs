@@ -450,6 +450,7 @@ namespace TheAwakening
 			FogOfWar.SetVisibility(true);
 			
 			MHEventSystem.RegisterListener(InputManager.Event.MouseHexClick, HexSelected, this);
+			MHEventSystem.RegisterListener(InputManager.Event.MouseDoubleClick, HexDoubleclick, this);
 			MHEventSystem.RegisterListener(InputManager.Event.MouseHexRightPress, StartMovementPlanOrMinihud, this);
 			MHEventSystem.RegisterListener(InputManager.Event.MouseHexRightRelease, RightButtonReleased, this);
 			MHEventSystem.RegisterListener(InputManager.Event.MouseHexOver, HexSelectionMove, this);
