@@ -207,17 +207,17 @@ namespace UnityEngine
             string name = sp < 0 ? arg : arg.Substring(0, sp), text = sp < 0 ? "" : arg.Substring(sp + 1);
             InputField f = Named(name).Select(g => g.GetComponent<InputField>()).FirstOrDefault(x => x != null && x.IsActive() && x.IsInteractable());
             TMPro.TMP_InputField tf = Named(name).Select(g => g.GetComponent<TMPro.TMP_InputField>()).FirstOrDefault(x => x != null && x.isActiveAndEnabled);
-            Slider slider = Named(name).Select(g => g.GetComponent<Slider>()).FirstOrDefault(x => x != null && x.IsActive() && x.IsInteractable());
-            if (f == null && tf == null && slider != null)
+            if (f == null && tf == null)
             {
                 // a slider takes the number as a drag would set it: through value, which fires onValueChanged
+                Slider slider = Named(name).Select(g => g.GetComponent<Slider>()).FirstOrDefault(x => x != null && x.IsActive() && x.IsInteractable());
+                if (slider == null) return "no input field or slider named " + name;
                 float value;
                 if (!float.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out value)) return "not a number: " + text;
                 try { slider.value = value; }
                 catch (Exception e) { Debug.LogException(e); }
                 return "";
             }
-            if (f == null && tf == null) return "no input field or slider named " + name;
             try
             {
                 if (f == null) tf.text = text;
