@@ -413,8 +413,8 @@ public class AdventureEditor : Panel
                     ShowRenamePopup("UI_NEW_TAG_NAME", "TAG_NO_NAME", CreateCustomTag);
                 break;
             case "RenameSelectedTag":
-                // Custom tags appear in the picker with a leading '*'. Substring(1) strips that
-                // marker to get the stored tag name.
+                // The rename popup shows the custom tag's name without its '*' marker;
+                // RenameCustomTag adds the marker back.
                 if (selectedMasterObject != null && selectedTag.Contains("*"))
                 {
                     var ctagData = selectedTag.Substring(1);
@@ -803,6 +803,13 @@ public class AdventureEditor : Panel
         {
             if (AdventureManager.GetInstance().adventureDataObjects.IndexOf(selectedMasterObject) > 0)
             {
+                var existing = AdventureManager.GetModule(uname);
+                if (existing != null)
+                {
+                    if (existing != selectedMasterObject)
+                        GenericPopup.Open("UI_WARNING", "UI_MODULE_EXISTS", "UI_OK");
+                    return;
+                }
                 var tmp = selectedMasterObject;
                 // ModuleDelete clears selectedMasterObject, so the module is kept in tmp and put
                 // back so ModuleSaveAs can write it.
@@ -1041,7 +1048,7 @@ public class AdventureEditor : Panel
         // prefixed form.
         if (((bool)b) && selectedMasterObject != null && !string.IsNullOrEmpty(s.ToString()))
         {
-            // Custom tags are stored here with the '*' prefix. The picker list, however, adds a
+            // Custom tags are stored here with the '*' prefix. The filter-mode picker list adds a
             // second '*' when it displays them.
             if (!selectedMasterObject.GetCustomPlayerTags().Contains("*" + s.ToString()))
                 selectedMasterObject.GetCustomPlayerTags().Add("*" + s.ToString());
@@ -1053,7 +1060,7 @@ public class AdventureEditor : Panel
     {
         if (((bool)b) && selectedMasterObject != null && !string.IsNullOrEmpty(s.ToString()) && !string.IsNullOrEmpty(selectedTag) && selectedTag.Contains("*"))
         {
-            var ctagData = selectedTag.Substring(1);
+            var ctagData = customTagMode ? selectedTag : selectedTag.Substring(1);
             var id = selectedMasterObject.GetCustomPlayerTags().IndexOf(ctagData);
             if (id > -1)
             {
@@ -1068,7 +1075,7 @@ public class AdventureEditor : Panel
     {
         if (!string.IsNullOrEmpty(selectedTag) && selectedTag.Contains("*"))
         {
-            var ctagData = selectedTag.Substring(1);
+            var ctagData = customTagMode ? selectedTag : selectedTag.Substring(1);
             var id = selectedMasterObject.GetCustomPlayerTags().IndexOf(ctagData);
             if (id > -1)
             {
