@@ -12,11 +12,14 @@ public class CardParamAnimator : MonoBehaviour
     /// </summary>
     private static float animationTime = 0.6f;
 
+    private Vector3 offenseBaseScale;
+    private bool offenseBaseScaleSet;
+
 	private IEnumerator CAnimateStrength(HoneyEvent<Card, int> data)
     {
         float speed = SettingsScreen.GetFloat(SettingsScreen.SettingsFloat.AnimSpeedSlider);
-        // Slider 0 gives 3.3 seconds, slider 1 gives 0 seconds, so the loop may not run and the
-        // text keeps its old value.
+        // Slider 0 gives 3.3 seconds, slider 1 gives 0 seconds, so the loop may not run; the
+        // final value is written after the loop.
         animationTime = 3.5f - (speed * 3.3f + 0.2f);
 
         Card source = data.t0;
@@ -39,9 +42,13 @@ public class CardParamAnimator : MonoBehaviour
                 textComponent.color = MHColors.Get(Colors.rowIds.COLOR_GREEN_GAIN);
             }
 
-            // Scale is restored after the loop; overlapping animations on the same text would
-            // capture an already enlarged scale.
-            Vector3 maxScale = textComponent.transform.localScale;
+            // Scale is restored after the loop to the scale captured before the first animation.
+            if (!offenseBaseScaleSet)
+            {
+                offenseBaseScale = textComponent.transform.localScale;
+                offenseBaseScaleSet = true;
+            }
+            Vector3 maxScale = offenseBaseScale;
             textComponent.transform.localScale = maxScale * 1.2f;
 
             float timeProgression = 0f;
@@ -59,6 +66,7 @@ public class CardParamAnimator : MonoBehaviour
             }
 
             textComponent.transform.localScale = maxScale;
+            textComponent.text = to.ToString();
             // The final colour follows the card's boost at the end of the animation, not the value
             // animated to.
             if (source.offenseBoost == 0)
@@ -132,6 +140,9 @@ public class CardParamAnimator : MonoBehaviour
 
             if (animScale)
                 textComponent.transform.localScale = maxScale;
+            textComponent.text = toBoost > 0
+                ? to.ToString() + "+" + toBoost.ToString()
+                : to.ToString();
             // A positive boost shows green even when defence is below its maximum.
             if (toBoost > 0)
             {
