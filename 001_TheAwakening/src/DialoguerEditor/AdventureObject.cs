@@ -102,7 +102,7 @@ namespace DialoguerEditor
                     }
                 }
                 // This is checked inside the loop, but it only needs to run once. A start link
-                // above phaseId is not shifted down.
+                // above phaseId is shifted down after the loop.
                 if (startConnectorLinkedId >= 0 && startConnectorLinkedId == phaseId)
                 {
                     startConnectorLinkedId = -1;
@@ -111,6 +111,10 @@ namespace DialoguerEditor
                 {
                     phase.id--;
                 }
+            }
+            if (startConnectorLinkedId > phaseId)
+            {
+                startConnectorLinkedId--;
             }
             phases.RemoveAt(phaseId);
         }
