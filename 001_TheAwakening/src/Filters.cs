@@ -44,6 +44,7 @@ public class Filters : Panel
 
     private Dictionary<Filter, List<Tag>> filterCollections = new Dictionary<Filter, List<Tag>>();
     private Dictionary<Tag, Toggle> toggles = new Dictionary<Tag, Toggle>();
+    private List<Tag> filtersOnOpen = null;
 
     /// <summary>
     /// A null value means no filtering, so every trait counts as shown. ClosePanel sets it back to
@@ -62,7 +63,8 @@ public class Filters : Panel
                 result = true;
                 break;
             case "ButtonCancel":
-                ClosePanel();
+                filters = filtersOnOpen == null ? null : new List<Tag>(filtersOnOpen);
+                base.ClosePanel();
                 result = true;
                 break;
         }
@@ -94,6 +96,7 @@ public class Filters : Panel
 
     public override void Start()
     {
+        filtersOnOpen = filters == null ? null : new List<Tag>(filters);
         base.Start();
 
         GameObject prefab = Resources.Load("UI/ListItems/FilterListItem") as GameObject;
