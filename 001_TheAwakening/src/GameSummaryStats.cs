@@ -198,7 +198,7 @@ public class GameSummaryStats : Panel
 
         GameObjectUtils.FindByNameGetComponent<Image>(pointsPanel, "ImageSprite").sprite = GUIManager.GetSpriteFromPathString(scoreData.itemImagePath);
 
-        ((Component)GetButton("ButtonKeepPlaying")).gameObject.SetActive(scoreData.continuePlay);
+        ((Component)GetButton("ButtonKeepPlaying")).gameObject.SetActive(scoreData.continuePlay && keepPlayingAllowed);
 
         if (mainMenuMode)
         {
