@@ -76,15 +76,15 @@ namespace GoogleFu
 
 			switch (index) {
 			    case 0:
-				    data = _malename.ToString();
+				    data = string.Join(" ", _malename.ToArray());
 				break;
 		    
 				case 1:
-				    data = _femalename.ToString();
+				    data = string.Join(" ", _femalename.ToArray());
 				break;
 		    
 				case 2:
-				    data = _race.ToString();
+				    data = string.Join(" ", _race.ToArray());
 				break;
 		    	
 			}
@@ -103,15 +103,15 @@ namespace GoogleFu
 
 			switch (colID.ToLower()) {
 			    case "malename":
-				    data = _malename.ToString();
+				    data = string.Join(" ", _malename.ToArray());
 				break;
 		    
 			    case "femalename":
-				    data = _femalename.ToString();
+				    data = string.Join(" ", _femalename.ToArray());
 				break;
 		    
 			    case "race":
-				    data = _race.ToString();
+				    data = string.Join(" ", _race.ToArray());
 				break;
 		    	
 			}
@@ -125,11 +125,11 @@ namespace GoogleFu
 			string data = string.Empty;
 
 
-				data += "{malename : " + _malename.ToString() + "} ";
+				data += "{malename : " + string.Join(" ", _malename.ToArray()) + "} ";
 			
-				data += "{femalename : " + _femalename.ToString() + "} ";
+				data += "{femalename : " + string.Join(" ", _femalename.ToArray()) + "} ";
 			
-				data += "{race : " + _race.ToString() + "} ";
+				data += "{race : " + string.Join(" ", _race.ToArray()) + "} ";
 			
 
 			return data;
