@@ -82,11 +82,11 @@ namespace GoogleFu
 
 			switch (index) {
 			    case 0:
-				    data = _staticmodifier.ToString();
+				    data = string.Join(" ", _staticmodifier.ToArray());
 				break;
 		    
 				case 1:
-				    data = _eachturnmodifier.ToString();
+				    data = string.Join(" ", _eachturnmodifier.ToArray());
 				break;
 		    
 				case 2:
@@ -112,11 +112,11 @@ namespace GoogleFu
 
 			switch (colID.ToLower()) {
 			    case "staticmodifier":
-				    data = _staticmodifier.ToString();
+				    data = string.Join(" ", _staticmodifier.ToArray());
 				break;
 		    
 			    case "eachturnmodifier":
-				    data = _eachturnmodifier.ToString();
+				    data = string.Join(" ", _eachturnmodifier.ToArray());
 				break;
 		    
 			    case "isbleeding":
@@ -138,9 +138,9 @@ namespace GoogleFu
 			string data = string.Empty;
 
 
-				data += "{staticmodifier : " + _staticmodifier.ToString() + "} ";
+				data += "{staticmodifier : " + string.Join(" ", _staticmodifier.ToArray()) + "} ";
 			
-				data += "{eachturnmodifier : " + _eachturnmodifier.ToString() + "} ";
+				data += "{eachturnmodifier : " + string.Join(" ", _eachturnmodifier.ToArray()) + "} ";
 			
 				data += "{isbleeding : " + _isbleeding.ToString() + "} ";
 			
