@@ -48,8 +48,8 @@ public class ItemSpritesRow : IGoogleFuRow{
 			case 2: return _icon.ToString();
 			case 3: return _receipe.ToString();
 			case 4: return _mainmaterial.ToString();
-			case 5: return _secondarymaterial.ToString();
-			case 6: return _bonusitemattributes.ToString();
+			case 5: return string.Join(" ", _secondarymaterial.ToArray());
+			case 6: return string.Join(" ", _bonusitemattributes.ToArray());
 			}
 			// Indices outside 0 to 6 return an empty string instead of throwing.
 			return string.Empty;
@@ -63,8 +63,8 @@ public class ItemSpritesRow : IGoogleFuRow{
 		case 2: return _icon.ToString();
 		case 3: return _receipe.ToString();
 		case 4: return _mainmaterial.ToString();
-		case 5: return _secondarymaterial.ToString();
-		case 6: return _bonusitemattributes.ToString();
+		case 5: return string.Join(" ", _secondarymaterial.ToArray());
+		case 6: return string.Join(" ", _bonusitemattributes.ToArray());
 		}
 		return string.Empty;
 	}
@@ -78,8 +78,8 @@ public class ItemSpritesRow : IGoogleFuRow{
 		case "icon": return _icon.ToString();
 		case "receipe": return _receipe.ToString();
 		case "mainmaterial": return _mainmaterial.ToString();
-		case "secondarymaterial": return _secondarymaterial.ToString();
-		case "bonusitemattributes": return _bonusitemattributes.ToString();
+		case "secondarymaterial": return string.Join(" ", _secondarymaterial.ToArray());
+		case "bonusitemattributes": return string.Join(" ", _bonusitemattributes.ToArray());
 		}
 		return string.Empty;
 	}
@@ -90,8 +90,8 @@ public class ItemSpritesRow : IGoogleFuRow{
 		ret += "{icon : " + _icon.ToString() + "} ";
 		ret += "{receipe : " + _receipe.ToString() + "} ";
 		ret += "{mainmaterial : " + _mainmaterial.ToString() + "} ";
-		ret += "{secondarymaterial : " + _secondarymaterial.ToString() + "} ";
-		ret += "{bonusitemattributes : " + _bonusitemattributes.ToString() + "} ";
+		ret += "{secondarymaterial : " + string.Join(" ", _secondarymaterial.ToArray()) + "} ";
+		ret += "{bonusitemattributes : " + string.Join(" ", _bonusitemattributes.ToArray()) + "} ";
 		return ret;
 	}
 
