@@ -221,10 +221,10 @@ namespace GoogleFu
                     ret = _description.ToString();
                  break;
                 case 2: 
-                    ret = _graphic.ToString();
+                    ret = string.Join(" ", _graphic.ToArray());
                  break;
                 case 3: 
-                    ret = _graphicfemale.ToString();
+                    ret = string.Join(" ", _graphicfemale.ToArray());
                  break;
                 case 4: 
                     ret = _rarity.ToString();
@@ -236,19 +236,19 @@ namespace GoogleFu
                     ret = _startingpoints.ToString();
                  break;
                 case 7: 
-                    ret = _defaultskills.ToString();
+                    ret = string.Join(" ", _defaultskills.ToArray());
                  break;
                 case 8: 
-                    ret = _skills.ToString();
+                    ret = string.Join(" ", _skills.ToArray());
                  break;
                 case 9: 
-                    ret = _dropcargobonus.ToString();
+                    ret = string.Join(" ", _dropcargobonus.ToArray());
                  break;
                 case 10: 
-                    ret = _defaultcargo.ToString();
+                    ret = string.Join(" ", _defaultcargo.ToArray());
                  break;
                 case 11: 
-                    ret = _optionalcargo.ToString();
+                    ret = string.Join(" ", _optionalcargo.ToArray());
                  break;
                 case 12: 
                     ret = _expectedfight.ToString();
@@ -292,10 +292,10 @@ namespace GoogleFu
                     ret = _description.ToString();
                  break;
                 case "graphic":
-                    ret = _graphic.ToString();
+                    ret = string.Join(" ", _graphic.ToArray());
                  break;
                 case "graphicfemale":
-                    ret = _graphicfemale.ToString();
+                    ret = string.Join(" ", _graphicfemale.ToArray());
                  break;
                 case "rarity":
                     ret = _rarity.ToString();
@@ -307,19 +307,19 @@ namespace GoogleFu
                     ret = _startingpoints.ToString();
                  break;
                 case "defaultskills":
-                    ret = _defaultskills.ToString();
+                    ret = string.Join(" ", _defaultskills.ToArray());
                  break;
                 case "skills":
-                    ret = _skills.ToString();
+                    ret = string.Join(" ", _skills.ToArray());
                  break;
                 case "dropcargobonus":
-                    ret = _dropcargobonus.ToString();
+                    ret = string.Join(" ", _dropcargobonus.ToArray());
                  break;
                 case "defaultcargo":
-                    ret = _defaultcargo.ToString();
+                    ret = string.Join(" ", _defaultcargo.ToArray());
                  break;
                 case "optionalcargo":
-                    ret = _optionalcargo.ToString();
+                    ret = string.Join(" ", _optionalcargo.ToArray());
                  break;
                 case "expectedfight":
                     ret = _expectedfight.ToString();
@@ -364,10 +364,10 @@ namespace GoogleFu
                     res += "{description : " + _description.ToString() + "} ";
                 }
                 {
-                    res += "{graphic : " + _graphic.ToString() + "} ";
+                    res += "{graphic : " + string.Join(" ", _graphic.ToArray()) + "} ";
                 }
                 {
-                    res += "{graphicfemale : " + _graphicfemale.ToString() + "} ";
+                    res += "{graphicfemale : " + string.Join(" ", _graphicfemale.ToArray()) + "} ";
                 }
                 {
                     res += "{rarity : " + _rarity.ToString() + "} ";
@@ -379,19 +379,19 @@ namespace GoogleFu
                     res += "{startingpoints : " + _startingpoints.ToString() + "} ";
                 }
                 {
-                    res += "{defaultskills : " + _defaultskills.ToString() + "} ";
+                    res += "{defaultskills : " + string.Join(" ", _defaultskills.ToArray()) + "} ";
                 }
                 {
-                    res += "{skills : " + _skills.ToString() + "} ";
+                    res += "{skills : " + string.Join(" ", _skills.ToArray()) + "} ";
                 }
                 {
-                    res += "{dropcargobonus : " + _dropcargobonus.ToString() + "} ";
+                    res += "{dropcargobonus : " + string.Join(" ", _dropcargobonus.ToArray()) + "} ";
                 }
                 {
-                    res += "{defaultcargo : " + _defaultcargo.ToString() + "} ";
+                    res += "{defaultcargo : " + string.Join(" ", _defaultcargo.ToArray()) + "} ";
                 }
                 {
-                    res += "{optionalcargo : " + _optionalcargo.ToString() + "} ";
+                    res += "{optionalcargo : " + string.Join(" ", _optionalcargo.ToArray()) + "} ";
                 }
                 {
                     res += "{expectedfight : " + _expectedfight.ToString() + "} ";
