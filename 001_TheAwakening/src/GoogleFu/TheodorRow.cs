@@ -51,7 +51,7 @@ namespace GoogleFu
 					data = _name.ToString();
 					break;
 				case 1:
-					data = _files.ToString();
+					data = string.Join( " ", _files.ToArray() );
 					break;
 			}
 			return data;
@@ -66,7 +66,7 @@ namespace GoogleFu
 					data = _name.ToString();
 					break;
 				case "files":
-					data = _files.ToString();
+					data = string.Join( " ", _files.ToArray() );
 					break;
 			}
 			return data;
@@ -76,7 +76,7 @@ namespace GoogleFu
 		{
 			string ret = string.Empty;
 			ret += "{name : " + _name.ToString() + "} ";
-			ret += "{files : " + _files.ToString() + "} ";
+			ret += "{files : " + string.Join(" ", _files.ToArray()) + "} ";
 			return ret;
 		}
 	}
