@@ -272,8 +272,8 @@ public class HUD : Panel {
 
 						var otherGroups = GroupBase.GetGroups(GroupBase.GroupOwner.Player).FindAll(o=> o.GetPosition() == pos);
 						// Camping is refused if another of the player's groups on this hex is a
-						// settlement, or if this expedition already camps.
-						var otherGroup = otherGroups.Find(o => o != exp && (o is Settlement || exp.IsCamping));
+						// settlement, or an expedition that is already camping.
+						var otherGroup = otherGroups.Find(o => o != exp && (o is Settlement || (o is Expedition && (o as Expedition).IsCamping)));
 						if(otherGroup != null)
 						{
 							UnityDebug.Log("You can't camp in the same spot");
