@@ -31,11 +31,12 @@ public class ImageManager : MonoBehaviour,  ISerializationCallbackReceiver {
     }
 
     /// <summary>
-    /// Sprites are appended to any lists already present for an atlas name. The parallel lists are
+    /// The dictionary is rebuilt from the parallel lists. The parallel lists are
     /// then emptied.
     /// </summary>
     public void OnAfterDeserialize()
     {
+        atlasses = new HoneyFramework.Dictionary<List<Sprite>>();
         for (int i = 0; i < sprites.Count; i++)
         {
             string referenceAtlasName = referenceAtlasNames[i];
