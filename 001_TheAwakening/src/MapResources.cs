@@ -64,6 +64,7 @@ public class MapResources : MonoBehaviour {
         }
         hexPanels.Clear();
         requestingChunks.Clear();
+        visibleChunks.Clear();
         
         // Gives back the markers layer that ShowResources hid.
         CanvasGroup plg = GUIManager.GetInstance().layers[GUIManager.UILayer.LayerMarkers].GetComponent<CanvasGroup>();
@@ -146,6 +147,7 @@ public class MapResources : MonoBehaviour {
         foreach (var chunk in World.GetInstance().chunks) {
             Renderer r = chunk.Value.chunkObject.GetComponent<Renderer>();
             if (r.isVisible) {
+                visibleChunks.Add(chunk.Value);
                 var hxEnum = chunk.Value.hexesCovered.GetEnumerator();
                 while (hxEnum.MoveNext()) {
                     AddHex(hxEnum.Current.Value, chunk.Value, prs);
