@@ -163,6 +163,7 @@ public class StatusNode
 					// With no opponent left on the table, damage goes to the opposing side,
 					// negative for the player's cards and positive for the AI's.
 					int dmg = overflow > 0 ? overflow : attacker.GetOffense () + damageBonusPerCard [attacker] + attacker.leechDmg + attacker.poisonDmg;
+					overflow = 0;
 
 					if (attacker.ownerPlayer)
 						overflowToOpponent -= dmg;
