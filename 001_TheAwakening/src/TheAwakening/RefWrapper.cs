@@ -47,7 +47,7 @@ namespace TheAwakening
                     // match too. A stored hash of 0 skips this check.
                     if(IDreference < 0)     //if this is spawnable entity, ID can collide so we need to check hash - but only if ID is negative, so it is spawnable one
                     {
-                        if (reference.hash != referenceHash && referenceHash != 0)
+                        if (reference != null && reference.hash != referenceHash && referenceHash != 0)
                         {
                             reference = null;
                         }
@@ -63,7 +63,7 @@ namespace TheAwakening
                         if (kv.Key < 0)
                         {
                             T cmp = kv.Value.Target as T;
-                            if (cmp.hash == referenceHash)
+                            if (cmp != null && cmp.hash == referenceHash)
                             {
                                 reference = cmp;
                                 IDreference = reference.ID;
@@ -77,18 +77,20 @@ namespace TheAwakening
         }
 
         /// <summary>
-        /// Only the ID and cache change here. referenceHash keeps the value set at construction.
+        /// The ID, hash and cache all follow the given instance.
         /// </summary>
         public void Set(T instance)
         {
             if (instance != null)
             {
                 IDreference = instance.ID;
+                referenceHash = instance.hash;
                 reference = instance;
             }
             else
             {
                 IDreference = 0;
+                referenceHash = 0;
                 reference = null;
             }
         }
