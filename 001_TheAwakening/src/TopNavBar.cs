@@ -205,6 +205,9 @@ public class TopNavBar : Panel
 		// so the name gets written in that inner call and this one returns.
 		if (!groupsAtPos.Contains(PreferredSelectedGroup))
 		{
+			if (groupsAtPos.Count == 0)
+				return;
+
 			PreferredSelectedGroup = groupsAtPos[0];
 			return;
 		}
