@@ -14,7 +14,7 @@ public class UFTFileUtil {
 
 		foreach(string file in files) {
 
-			string fileName = file.Substring(file.LastIndexOf('/') + 1);
+			string fileName = Path.GetFileName(file);
 			int dotIndex = fileName.LastIndexOf('.');
 
 			string noExtName;
