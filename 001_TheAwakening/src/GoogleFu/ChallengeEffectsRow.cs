@@ -96,14 +96,14 @@ namespace GoogleFu
             {
                 case 0: rtn = _challenge.ToString(); break; 
                 case 1: rtn = _weapon.ToString(); break; 
-                case 2: rtn = _offense.ToString(); break; 
-                case 3: rtn = _defense.ToString(); break; 
-                case 4: rtn = _firstaction.ToString(); break; 
-                case 5: rtn = _boostoffense.ToString(); break; 
-                case 6: rtn = _boostdefense.ToString(); break; 
-                case 7: rtn = _counteroffense.ToString(); break; 
-                case 8: rtn = _countertactic.ToString(); break; 
-                case 9: rtn = _confuse.ToString(); break; 
+                case 2: rtn = string.Join(" ", _offense.ToArray()); break; 
+                case 3: rtn = string.Join(" ", _defense.ToArray()); break; 
+                case 4: rtn = string.Join(" ", _firstaction.ToArray()); break; 
+                case 5: rtn = string.Join(" ", _boostoffense.ToArray()); break; 
+                case 6: rtn = string.Join(" ", _boostdefense.ToArray()); break; 
+                case 7: rtn = string.Join(" ", _counteroffense.ToArray()); break; 
+                case 8: rtn = string.Join(" ", _countertactic.ToArray()); break; 
+                case 9: rtn = string.Join(" ", _confuse.ToArray()); break; 
                 default: break;
             }
             return rtn;
@@ -118,14 +118,14 @@ namespace GoogleFu
             {
 				case "challenge": rtn = _challenge.ToString(); break;
 				case "weapon": rtn = _weapon.ToString(); break;
-				case "offense": rtn = _offense.ToString(); break;
-				case "defense": rtn = _defense.ToString(); break;
-				case "firstaction": rtn = _firstaction.ToString(); break;
-				case "boostoffense": rtn = _boostoffense.ToString(); break;
-				case "boostdefense": rtn = _boostdefense.ToString(); break;
-				case "counteroffense": rtn = _counteroffense.ToString(); break;
-				case "countertactic": rtn = _countertactic.ToString(); break;
-				case "confuse": rtn = _confuse.ToString(); break;
+				case "offense": rtn = string.Join(" ", _offense.ToArray()); break;
+				case "defense": rtn = string.Join(" ", _defense.ToArray()); break;
+				case "firstaction": rtn = string.Join(" ", _firstaction.ToArray()); break;
+				case "boostoffense": rtn = string.Join(" ", _boostoffense.ToArray()); break;
+				case "boostdefense": rtn = string.Join(" ", _boostdefense.ToArray()); break;
+				case "counteroffense": rtn = string.Join(" ", _counteroffense.ToArray()); break;
+				case "countertactic": rtn = string.Join(" ", _countertactic.ToArray()); break;
+				case "confuse": rtn = string.Join(" ", _confuse.ToArray()); break;
    
                 default: break;
             }
@@ -137,14 +137,14 @@ namespace GoogleFu
 			string rtn = string.Empty;
 			rtn += "{challenge : "+_challenge.ToString()+"} ";
 			rtn += "{weapon : "+_weapon.ToString()+"} ";
-			rtn += "{offense : "+_offense.ToString()+"} ";
-			rtn += "{defense : "+_defense.ToString()+"} ";
-			rtn += "{firstaction : "+_firstaction.ToString()+"} ";
-			rtn += "{boostoffense : "+_boostoffense.ToString()+"} ";
-			rtn += "{boostdefense : "+_boostdefense.ToString()+"} ";
-			rtn += "{counteroffense : "+_counteroffense.ToString()+"} ";
-			rtn += "{countertactic : "+_countertactic.ToString()+"} ";
-			rtn += "{confuse : "+_confuse.ToString()+"} ";
+			rtn += "{offense : "+string.Join(" ", _offense.ToArray())+"} ";
+			rtn += "{defense : "+string.Join(" ", _defense.ToArray())+"} ";
+			rtn += "{firstaction : "+string.Join(" ", _firstaction.ToArray())+"} ";
+			rtn += "{boostoffense : "+string.Join(" ", _boostoffense.ToArray())+"} ";
+			rtn += "{boostdefense : "+string.Join(" ", _boostdefense.ToArray())+"} ";
+			rtn += "{counteroffense : "+string.Join(" ", _counteroffense.ToArray())+"} ";
+			rtn += "{countertactic : "+string.Join(" ", _countertactic.ToArray())+"} ";
+			rtn += "{confuse : "+string.Join(" ", _confuse.ToArray())+"} ";
             return rtn;
         }
 	}

@@ -186,16 +186,13 @@ public class RacesRow : IGoogleFuRow
             returnValue = _description.ToString();
             break;
             case 2:
-            // List<string>.ToString() returns the list's type name, not its items, so the three
-            // attribute columns come back as that same text for every row. Read the _ lists
-            // directly to get the words.
-            returnValue = _minattributes.ToString();
+            returnValue = string.Join(" ", _minattributes.ToArray());
             break;
             case 3:
-            returnValue = _commonextras.ToString();
+            returnValue = string.Join(" ", _commonextras.ToArray());
             break;
             case 4:
-            returnValue = _rareextras.ToString();
+            returnValue = string.Join(" ", _rareextras.ToArray());
             break;
             case 5:
             returnValue = _icon.ToString();
@@ -218,13 +215,13 @@ public class RacesRow : IGoogleFuRow
             returnValue = _description.ToString();
             break;
             case "minattributes":
-            returnValue = _minattributes.ToString();
+            returnValue = string.Join(" ", _minattributes.ToArray());
             break;
             case "commonextras":
-            returnValue = _commonextras.ToString();
+            returnValue = string.Join(" ", _commonextras.ToArray());
             break;
             case "rareextras":
-            returnValue = _rareextras.ToString();
+            returnValue = string.Join(" ", _rareextras.ToArray());
             break;
             case "icon":
             returnValue = _icon.ToString();
@@ -241,11 +238,11 @@ public class RacesRow : IGoogleFuRow
 		
 		returnValue += "{description : " + _description.ToString() + "} ";
 		
-		returnValue += "{minattributes : " + _minattributes.ToString() + "} ";
+		returnValue += "{minattributes : " + string.Join(" ", _minattributes.ToArray()) + "} ";
 		
-		returnValue += "{commonextras : " + _commonextras.ToString() + "} ";
+		returnValue += "{commonextras : " + string.Join(" ", _commonextras.ToArray()) + "} ";
 		
-		returnValue += "{rareextras : " + _rareextras.ToString() + "} ";
+		returnValue += "{rareextras : " + string.Join(" ", _rareextras.ToArray()) + "} ";
 		
 		returnValue += "{icon : " + _icon.ToString() + "} ";
 		
@@ -503,18 +500,16 @@ public class RecipesRow : IGoogleFuRow
             returnValue = _parent.ToString();
             break;
             case 4:
-            // As with RacesRow, the four list columns at indexes 4 to 7 return the list type name,
-            // not the materials.
-            returnValue = _itemattributes.ToString();
+            returnValue = string.Join(" ", _itemattributes.ToArray());
             break;
             case 5:
-            returnValue = _material1.ToString();
+            returnValue = string.Join(" ", _material1.ToArray());
             break;
             case 6:
-            returnValue = _material2.ToString();
+            returnValue = string.Join(" ", _material2.ToArray());
             break;
             case 7:
-            returnValue = _katalisator.ToString();
+            returnValue = string.Join(" ", _katalisator.ToArray());
             break;
             case 8:
             // Numbers and flags come back as .NET text: ints use the current culture, and bools
@@ -572,16 +567,16 @@ public class RecipesRow : IGoogleFuRow
             returnValue = _parent.ToString();
             break;
             case "itemattributes":
-            returnValue = _itemattributes.ToString();
+            returnValue = string.Join(" ", _itemattributes.ToArray());
             break;
             case "material1":
-            returnValue = _material1.ToString();
+            returnValue = string.Join(" ", _material1.ToArray());
             break;
             case "material2":
-            returnValue = _material2.ToString();
+            returnValue = string.Join(" ", _material2.ToArray());
             break;
             case "katalisator":
-            returnValue = _katalisator.ToString();
+            returnValue = string.Join(" ", _katalisator.ToArray());
             break;
             case "count":
             returnValue = _count.ToString();
@@ -618,7 +613,7 @@ public class RecipesRow : IGoogleFuRow
     }
 
 	/// <summary>
-	/// Lists print as their type name here too, so this output shows no materials or attributes.
+	/// List columns print their items separated by spaces.
 	/// </summary>
 	public override string ToString()
 	{
@@ -632,13 +627,13 @@ public class RecipesRow : IGoogleFuRow
 		
 		returnValue += "{parent : " + _parent.ToString() + "} ";
 		
-		returnValue += "{itemattributes : " + _itemattributes.ToString() + "} ";
+		returnValue += "{itemattributes : " + string.Join(" ", _itemattributes.ToArray()) + "} ";
 		
-		returnValue += "{material1 : " + _material1.ToString() + "} ";
+		returnValue += "{material1 : " + string.Join(" ", _material1.ToArray()) + "} ";
 		
-		returnValue += "{material2 : " + _material2.ToString() + "} ";
+		returnValue += "{material2 : " + string.Join(" ", _material2.ToArray()) + "} ";
 		
-		returnValue += "{katalisator : " + _katalisator.ToString() + "} ";
+		returnValue += "{katalisator : " + string.Join(" ", _katalisator.ToArray()) + "} ";
 		
 		returnValue += "{count : " + _count.ToString() + "} ";
 		

@@ -106,13 +106,10 @@ namespace GoogleFu
 					value = this._buttonhintlength.ToString();
 					break;
 				case 1:
-					// List<string>.ToString() yields the type name, not the items, so columns 1, 2
-					// and 7 do not return their parsed values; read the list fields directly for
-					// those.
-					value = this._tutorials.ToString();
+					value = string.Join(" ", this._tutorials.ToArray());
 					break;
 				case 2:
-					value = this._basicactions.ToString();
+					value = string.Join(" ", this._basicactions.ToArray());
 					break;
 				case 3:
 					value = this._isdismantable.ToString();
@@ -127,7 +124,7 @@ namespace GoogleFu
 					value = this._basicactioneffect.ToString();
 					break;
 				case 7:
-					value = this._musicloop.ToString();
+					value = string.Join(" ", this._musicloop.ToArray());
 					break;
 				case 8:
 					value = this._tooltipheader.ToString();
@@ -157,10 +154,10 @@ namespace GoogleFu
 					value = this._buttonhintlength.ToString();
 					break;
 				case "tutorials":
-					value = this._tutorials.ToString();
+					value = string.Join(" ", this._tutorials.ToArray());
 					break;
 				case "basicactions":
-					value = this._basicactions.ToString();
+					value = string.Join(" ", this._basicactions.ToArray());
 					break;
 				case "isdismantable":
 					value = this._isdismantable.ToString();
@@ -175,7 +172,7 @@ namespace GoogleFu
 					value = this._basicactioneffect.ToString();
 					break;
 				case "musicloop":
-					value = this._musicloop.ToString();
+					value = string.Join(" ", this._musicloop.ToArray());
 					break;
 				case "tooltipheader":
 					value = this._tooltipheader.ToString();
@@ -193,16 +190,16 @@ namespace GoogleFu
 		public override string ToString()
 		{
 			string word = string.Empty;
-			// The output is one line of "{name : value} " pairs; list fields show their type name
-			// here as well.
+			// The output is one line of "{name : value} " pairs; list fields show their items
+			// separated by spaces.
 			word += "{buttonhintlength : " + this._buttonhintlength.ToString() +  "} ";
-			word += "{tutorials : " + this._tutorials.ToString() +  "} ";
-			word += "{basicactions : " + this._basicactions.ToString() +  "} ";
+			word += "{tutorials : " + string.Join(" ", this._tutorials.ToArray()) +  "} ";
+			word += "{basicactions : " + string.Join(" ", this._basicactions.ToArray()) +  "} ";
 			word += "{isdismantable : " + this._isdismantable.ToString() +  "} ";
 			word += "{isdestructable : " + this._isdestructable.ToString() +  "} ";
 			word += "{gainedfocuseffect : " + this._gainedfocuseffect.ToString() +  "} ";
 			word += "{basicactioneffect : " + this._basicactioneffect.ToString() +  "} ";
-			word += "{musicloop : " + this._musicloop.ToString() +  "} ";
+			word += "{musicloop : " + string.Join(" ", this._musicloop.ToArray()) +  "} ";
 			word += "{tooltipheader : " + this._tooltipheader.ToString() +  "} ";
 			word += "{tooltipbody : " + this._tooltipbody.ToString() +  "} ";
 			word += "{theodorhelptrigger : " + this._theodorhelptrigger.ToString() +  "} ";

@@ -321,28 +321,28 @@ case 17:
     break;
 case 18:
         // For each bonus column this returns List.ToString, not the entries joined together.
-        returnVal = this._weaponbonus.ToString();
+        returnVal = string.Join(" ", this._weaponbonus.ToArray());
     break;
 case 19:
-        returnVal = this._armourbonus.ToString();
+        returnVal = string.Join(" ", this._armourbonus.ToArray());
     break;
 case 20:
-        returnVal = this._shieldbonus.ToString();
+        returnVal = string.Join(" ", this._shieldbonus.ToArray());
     break;
 case 21:
-        returnVal = this._toolsbonus.ToString();
+        returnVal = string.Join(" ", this._toolsbonus.ToArray());
     break;
 case 22:
-        returnVal = this._jewellerybonus.ToString();
+        returnVal = string.Join(" ", this._jewellerybonus.ToArray());
     break;
 case 23:
-        returnVal = this._artifactbonus.ToString();
+        returnVal = string.Join(" ", this._artifactbonus.ToArray());
     break;
 case 24:
-        returnVal = this._ifhavebonus.ToString();
+        returnVal = string.Join(" ", this._ifhavebonus.ToArray());
     break;
 case 25:
-        returnVal = this._buildingbonus.ToString();
+        returnVal = string.Join(" ", this._buildingbonus.ToArray());
     break;
 case 26:
         returnVal = this._terrainmovementcost.ToString();
@@ -422,28 +422,28 @@ switch (colID.ToLower())
         returnVal = this._weight.ToString();
     break;
     case "weaponbonus":
-        returnVal = this._weaponbonus.ToString();
+        returnVal = string.Join(" ", this._weaponbonus.ToArray());
     break;
     case "armourbonus":
-        returnVal = this._armourbonus.ToString();
+        returnVal = string.Join(" ", this._armourbonus.ToArray());
     break;
     case "shieldbonus":
-        returnVal = this._shieldbonus.ToString();
+        returnVal = string.Join(" ", this._shieldbonus.ToArray());
     break;
     case "toolsbonus":
-        returnVal = this._toolsbonus.ToString();
+        returnVal = string.Join(" ", this._toolsbonus.ToArray());
     break;
     case "jewellerybonus":
-        returnVal = this._jewellerybonus.ToString();
+        returnVal = string.Join(" ", this._jewellerybonus.ToArray());
     break;
     case "artifactbonus":
-        returnVal = this._artifactbonus.ToString();
+        returnVal = string.Join(" ", this._artifactbonus.ToArray());
     break;
     case "ifhavebonus":
-        returnVal = this._ifhavebonus.ToString();
+        returnVal = string.Join(" ", this._ifhavebonus.ToArray());
     break;
     case "buildingbonus":
-        returnVal = this._buildingbonus.ToString();
+        returnVal = string.Join(" ", this._buildingbonus.ToArray());
     break;
     case "terrainmovementcost":
         returnVal = this._terrainmovementcost.ToString();
@@ -483,14 +483,14 @@ switch (colID.ToLower())
             returnVal += "{requiresresearch : " +  this._requiresresearch.ToString()  + "} ";
             returnVal += "{rarity : " +  this._rarity.ToString()  + "} ";
             returnVal += "{weight : " +  this._weight.ToString()  + "} ";
-            returnVal += "{weaponbonus : " +  this._weaponbonus.ToString()  + "} ";
-            returnVal += "{armourbonus : " +  this._armourbonus.ToString()  + "} ";
-            returnVal += "{shieldbonus : " +  this._shieldbonus.ToString()  + "} ";
-            returnVal += "{toolsbonus : " +  this._toolsbonus.ToString()  + "} ";
-            returnVal += "{jewellerybonus : " +  this._jewellerybonus.ToString()  + "} ";
-            returnVal += "{artifactbonus : " +  this._artifactbonus.ToString()  + "} ";
-            returnVal += "{ifhavebonus : " +  this._ifhavebonus.ToString()  + "} ";
-            returnVal += "{buildingbonus : " +  this._buildingbonus.ToString()  + "} ";
+            returnVal += "{weaponbonus : " +  string.Join(" ", this._weaponbonus.ToArray())  + "} ";
+            returnVal += "{armourbonus : " +  string.Join(" ", this._armourbonus.ToArray())  + "} ";
+            returnVal += "{shieldbonus : " +  string.Join(" ", this._shieldbonus.ToArray())  + "} ";
+            returnVal += "{toolsbonus : " +  string.Join(" ", this._toolsbonus.ToArray())  + "} ";
+            returnVal += "{jewellerybonus : " +  string.Join(" ", this._jewellerybonus.ToArray())  + "} ";
+            returnVal += "{artifactbonus : " +  string.Join(" ", this._artifactbonus.ToArray())  + "} ";
+            returnVal += "{ifhavebonus : " +  string.Join(" ", this._ifhavebonus.ToArray())  + "} ";
+            returnVal += "{buildingbonus : " +  string.Join(" ", this._buildingbonus.ToArray())  + "} ";
             returnVal += "{terrainmovementcost : " +  this._terrainmovementcost.ToString()  + "} ";
             returnVal += "{gathermultipliyer : " +  this._gathermultipliyer.ToString()  + "} ";
   return returnVal;
