@@ -84,6 +84,30 @@ public class AdventureEditorTests : IDisposable
     }
 
     [Fact]
+    public void RenamingAModuleToAnotherModulesNameIsRefusedAndKeepsBothFiles()
+    {
+        OpenNewModule();
+        string other = module + "b";
+        Do("click OpenManager", "click NewModule", "type RenamePopup/InputField " + other, "click ConfirmName", "wait 5");
+        byte[] second = File.ReadAllBytes(Adventures(other + ".mod"));
+        Do("click " + Row(module), "click RenameModule", "type RenamePopup/InputField " + other, "click ConfirmName", "wait 5");
+        Assert.Contains("A module with this name already exists.", Play.Do("screen"));
+        Assert.True(File.Exists(Adventures(module + ".mod")));
+        Assert.Equal(second, File.ReadAllBytes(Adventures(other + ".mod")));
+    }
+
+    [Fact]
+    public void RemovingAPhaseBeforeTheFirstPhaseKeepsTheStartLink()
+    {
+        MasterObject mo = OpenNewModule();
+        Do("mouse 300 200 1", "click AddAdventurePhase", "mouse 600 200 1", "click AdventureEnd",
+            "click StartAdventure(Clone)/SocketOut", "click AdventureEndPhase(Clone)/SocketIn",
+            "click AdventurePhase(Clone)/RemovePhase");
+        AdventureObject ao = mo.dialogues.Single();
+        Assert.Equal(DialogueEditorPhaseTypes.EndPhase, ao.GetFirstPhase().type);
+    }
+
+    [Fact]
     public void TheAdventureListMakesClonesDeletesAndFiltersAdventures()
     {
         MasterObject mo = OpenNewModule();

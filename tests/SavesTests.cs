@@ -123,6 +123,17 @@ public class SavesTests
 
         Play.Do("click ButtonClose");
         Play.Until("button Continue \"Continue\" (not interactable)");
+
+        // after a restart, the summary of the game that a new game replaces offers no Keep Playing
+        Play.Do("click NewGame");
+        Play.Do("click PlayButton");
+        NewGame.ToHUD();
+        Play.ToMainMenu(Play.Persistent);
+        Play.Do("click NewGame");
+        Play.Until("[GenericPopup]");
+        Play.Do("click Button2");
+        Play.Until("[GameSummaryStats]");
+        Assert.DoesNotContain("ButtonKeepPlaying", Play.Do("screen"));
     }
 
     [Fact]
