@@ -198,11 +198,11 @@ public class GameSummaryStats : Panel
 
         GameObjectUtils.FindByNameGetComponent<Image>(pointsPanel, "ImageSprite").sprite = GUIManager.GetSpriteFromPathString(scoreData.itemImagePath);
 
-        ((Component)GetButton("ButtonKeepPlaying")).gameObject.SetActive(scoreData.continuePlay && keepPlayingAllowed);
+        GetButton("ButtonKeepPlaying").gameObject.SetActive(scoreData.continuePlay && keepPlayingAllowed);
 
         if (mainMenuMode)
         {
-            ((Component)GetButton("ButtonConcede")).GetComponentInChildren<Text>().text = Localization.Translate("UI_CLOSE");
+            GetButton("ButtonConcede").GetComponentInChildren<Text>().text = Localization.Translate("UI_CLOSE");
             GameObjectUtils.FindByNameGetComponent<Text>(gameObject, "Title").text = Localization.Translate("UI_SUMMARY_OF_PREVIOUS_GAME");
         }
 
