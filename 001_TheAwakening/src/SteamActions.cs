@@ -49,10 +49,9 @@ internal class SteamActions : MonoBehaviour
     
     private void OnEnable()
     {
-        bool flag = !SteamManager.Initialized;
         // Without Steam nothing is set up and no listeners are registered, so achievement events
         // are never recorded.
-        if (!flag)
+        if (SteamManager.Initialized)
         {
             this.m_GameID = new CGameID(SteamUtils.GetAppID());
             this.m_UserStatsReceived = Callback<UserStatsReceived_t>.Create(new Callback<UserStatsReceived_t>.DispatchDelegate(this.OnUserStatsReceived));
@@ -68,17 +67,15 @@ internal class SteamActions : MonoBehaviour
                 list.Add(new SteamActions.Achievement_t(achievement, achievement.ToString(), string.Empty));
             }
             this.m_Achievements = list;
-            bool flag2 = !this.m_bRequestedStats;
-            if (flag2)
+            if (!this.m_bRequestedStats)
             {
                 if (!SteamManager.Initialized)
                 {
                     this.m_bRequestedStats = true;
                     return;
                 }
-                bool flag3 = SteamUserStats.RequestCurrentStats();
                 // A false result leaves m_bRequestedStats unset, so Initialize asks again.
-                this.m_bRequestedStats = flag3;
+                this.m_bRequestedStats = SteamUserStats.RequestCurrentStats();
             }
             base.StartCoroutine(this.Initialize());
             MHEventSystem.RegisterListener(MHEvent.Name.ACHIEVEMENTS, new MHEventHandler(this.RecordAchievement), this);
@@ -142,8 +139,7 @@ internal class SteamActions : MonoBehaviour
         HoneyEvent<Achievement, int> honeyEvent = e as HoneyEvent<Achievement, int>;
         // Events are dropped until a stats request has succeeded, and when the args are not
         // HoneyEvent<Achievement, int>.
-        bool flag = !this.m_bRequestedStats || honeyEvent == null;
-        if (!flag)
+        if (this.m_bRequestedStats && honeyEvent != null)
         {
             // t0 must be one of the 31 listed values; otherwise Find returns null.
             SteamActions.Achievement_t achievement_t = this.m_Achievements.Find(
@@ -162,12 +158,11 @@ internal class SteamActions : MonoBehaviour
                         // Counters persist under "ACH_" plus the enum name and start at 0 when
                         // missing. Each event adds one regardless of t1, and each increment is
                         // saved at once.
-                        int num = PlayerPrefs.GetInt("ACH_" + honeyEvent.t0.ToString());
-                        num++;
-                        PlayerPrefs.SetInt("ACH_" + honeyEvent.t0.ToString(), num);
+                        int count = PlayerPrefs.GetInt("ACH_" + honeyEvent.t0.ToString());
+                        count++;
+                        PlayerPrefs.SetInt("ACH_" + honeyEvent.t0.ToString(), count);
                         PlayerPrefs.Save();
-                        bool flag2 = num >= 10;
-                        if (flag2)
+                        if (count >= 10)
                         {
                             this.UnlockAchievement(achievement_t);
                         }
@@ -177,12 +172,11 @@ internal class SteamActions : MonoBehaviour
 
                     case Achievement.FROM_GOLD_TO_MITHRILL:
                     {
-                        int num2 = PlayerPrefs.GetInt("ACH_" + honeyEvent.t0.ToString());
-                        num2++;
-                        PlayerPrefs.SetInt("ACH_" + honeyEvent.t0.ToString(), num2);
+                        int count = PlayerPrefs.GetInt("ACH_" + honeyEvent.t0.ToString());
+                        count++;
+                        PlayerPrefs.SetInt("ACH_" + honeyEvent.t0.ToString(), count);
                         PlayerPrefs.Save();
-                        bool flag3 = num2 >= 100;
-                        if (flag3)
+                        if (count >= 100)
                         {
                             this.UnlockAchievement(achievement_t);
                         }
@@ -192,12 +186,11 @@ internal class SteamActions : MonoBehaviour
 
                     case Achievement.DRAGON_SLAYER:
                     {
-                        int num3 = PlayerPrefs.GetInt("ACH_" + honeyEvent.t0.ToString());
-                        num3++;
-                        PlayerPrefs.SetInt("ACH_" + honeyEvent.t0.ToString(), num3);
+                        int count = PlayerPrefs.GetInt("ACH_" + honeyEvent.t0.ToString());
+                        count++;
+                        PlayerPrefs.SetInt("ACH_" + honeyEvent.t0.ToString(), count);
                         PlayerPrefs.Save();
-                        bool flag4 = num3 >= 50;
-                        if (flag4)
+                        if (count >= 50)
                         {
                             this.UnlockAchievement(achievement_t);
                         }
@@ -207,12 +200,11 @@ internal class SteamActions : MonoBehaviour
 
                     case Achievement.LONG_DAYS_LONG_NIGHTS:
                     {
-                        int num4 = PlayerPrefs.GetInt("ACH_" + honeyEvent.t0.ToString());
-                        num4++;
-                        PlayerPrefs.SetInt("ACH_" + honeyEvent.t0.ToString(), num4);
+                        int count = PlayerPrefs.GetInt("ACH_" + honeyEvent.t0.ToString());
+                        count++;
+                        PlayerPrefs.SetInt("ACH_" + honeyEvent.t0.ToString(), count);
                         PlayerPrefs.Save();
-                        bool flag5 = num4 >= 1000;
-                        if (flag5)
+                        if (count >= 1000)
                         {
                             this.UnlockAchievement(achievement_t);
                         }
@@ -222,12 +214,11 @@ internal class SteamActions : MonoBehaviour
 
                     case Achievement.LEGENDARY_CRAFTSMAN:
                     {
-                        int num5 = PlayerPrefs.GetInt("ACH_" + honeyEvent.t0.ToString());
-                        num5++;
-                        PlayerPrefs.SetInt("ACH_" + honeyEvent.t0.ToString(), num5);
+                        int count = PlayerPrefs.GetInt("ACH_" + honeyEvent.t0.ToString());
+                        count++;
+                        PlayerPrefs.SetInt("ACH_" + honeyEvent.t0.ToString(), count);
                         PlayerPrefs.Save();
-                        bool flag6 = num5 >= 20;
-                        if (flag6)
+                        if (count >= 20)
                         {
                             this.UnlockAchievement(achievement_t);
                         }
@@ -257,8 +248,7 @@ internal class SteamActions : MonoBehaviour
     /// </summary>
     private IEnumerator Initialize()
     {
-        bool flag = !SteamManager.Initialized;
-        if (flag)
+        if (!SteamManager.Initialized)
         {
             yield break;
         }
@@ -284,8 +274,7 @@ internal class SteamActions : MonoBehaviour
             }
 
             this.RefreshCheck();
-            bool flag2 = this.m_bStoreStats;
-            if (flag2)
+            if (this.m_bStoreStats)
             {
                 bool bSuccess2 = SteamUserStats.StoreStats();
                 this.m_bStoreStats = !bSuccess2;
@@ -308,15 +297,12 @@ internal class SteamActions : MonoBehaviour
 
     private void OnUserStatsReceived(UserStatsReceived_t pCallback)
     {
-        bool flag = !SteamManager.Initialized;
-        if (!flag)
+        if (SteamManager.Initialized)
         {
             // Stat callbacks for other app ids are ignored.
-            bool flag2 = (ulong)this.m_GameID == pCallback.m_nGameID;
-            if (flag2)
+            if ((ulong)this.m_GameID == pCallback.m_nGameID)
             {
-                bool flag3 = pCallback.m_eResult == EResult.k_EResultOK;
-                if (flag3)
+                if (pCallback.m_eResult == EResult.k_EResultOK)
                 {
                     Debug.Log("Received stats and achievements from Steam\n");
                     this.m_bStatsValid = true;
@@ -324,8 +310,7 @@ internal class SteamActions : MonoBehaviour
                     {
                         // Overwrites the cached m_bAchieved with the state Steam reports, so
                         // already earned achievements are never unlocked again.
-                        bool flag4 = SteamUserStats.GetAchievement(achievement_t.m_eAchievementID.ToString(), out achievement_t.m_bAchieved);
-                        if (flag4)
+                        if (SteamUserStats.GetAchievement(achievement_t.m_eAchievementID.ToString(), out achievement_t.m_bAchieved))
                         {
                             achievement_t.m_strName = SteamUserStats.GetAchievementDisplayAttribute(achievement_t.m_eAchievementID.ToString(), "name");
                             achievement_t.m_strDescription = SteamUserStats.GetAchievementDisplayAttribute(achievement_t.m_eAchievementID.ToString(), "desc");
@@ -351,11 +336,9 @@ internal class SteamActions : MonoBehaviour
 
     private void OnUserStatsStored(UserStatsStored_t pCallback)
     {
-        bool flag = (ulong)this.m_GameID == pCallback.m_nGameID;
-        if (flag)
+        if ((ulong)this.m_GameID == pCallback.m_nGameID)
         {
-            bool flag2 = pCallback.m_eResult == EResult.k_EResultOK;
-            if (flag2)
+            if (pCallback.m_eResult == EResult.k_EResultOK)
             {
                 Debug.Log("StoreStats - success");
             }
@@ -378,13 +361,11 @@ internal class SteamActions : MonoBehaviour
 
     private void OnAchievementStored(UserAchievementStored_t pCallback)
     {
-        bool flag = (ulong)this.m_GameID == pCallback.m_nGameID;
-        if (flag)
+        if ((ulong)this.m_GameID == pCallback.m_nGameID)
         {
             // A max progress of 0 means a full unlock; otherwise the callback only reports
             // progress.
-            bool flag2 = pCallback.m_nMaxProgress == 0u;
-            if (flag2)
+            if (pCallback.m_nMaxProgress == 0u)
             {
                 Debug.Log("Achievement '" + pCallback.m_rgchAchievementName + "' unlocked!");
             }
