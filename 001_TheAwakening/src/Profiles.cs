@@ -298,11 +298,11 @@ public class Profiles : Panel
 			// ignored.
 			if (array.Length == 7)
 			{
-				string text = array[0];
-				string obj2 = array[6];
+				string profileName = array[0];
+				string profileId = array[6];
 				// Reloaded only when the clicked entry differs, avoiding a disk read on
 				// reselecting the same profile.
-				if (selectedProfile.name != text || selectedProfile.ID.ToString() != obj2)
+				if (selectedProfile.name != profileName || selectedProfile.ID.ToString() != profileId)
 				{
 					SaveManager.LoadProfile();
 					selectedProfile = PlayerProfile.GetInstance();
@@ -315,26 +315,26 @@ public class Profiles : Panel
 	{
 		if (data.Length == 7)
 		{
-			string a = data[3];
-			string text = data[6];
+			string locationName = data[3];
+			string idText = data[6];
 			int id = 0;
 			try
 			{
-				id = Convert.ToInt32(text);
+				id = Convert.ToInt32(idText);
 			}
 			catch
 			{
 				// A malformed ID falls back to 0, the old location's ID.
 				id = 0;
-				Debug.LogError("Failed to convert to int ID : |" + text + "| (string between vertical lines)");
+				Debug.LogError("Failed to convert to int ID : |" + idText + "| (string between vertical lines)");
 			}
 			// Any unrecognised location text is treated as the old location.
 			SaveManager.Location location = SaveManager.Location.OldLocation;
-			if (SaveManager.Location.GameDirectory.ToString() == a)
+			if (SaveManager.Location.GameDirectory.ToString() == locationName)
 			{
 				location = SaveManager.Location.GameDirectory;
 			}
-			else if (SaveManager.Location.PersistentData.ToString() == a)
+			else if (SaveManager.Location.PersistentData.ToString() == locationName)
 			{
 				location = SaveManager.Location.PersistentData;
 			}
