@@ -122,10 +122,9 @@ public partial class LocalizationLoader
 	/// </summary>
 	public static void LoadFromFileLive(MasterObject mo)
 	{
-		int @int = PlayerPrefs.GetInt("SelectedLanguage");
-		LNG lNG = (LNG)@int;
-		string text = lNG.ToString() + ".txt";
-		if (lNG == LNG.DATA_LOC)
+		LNG language = (LNG)PlayerPrefs.GetInt("SelectedLanguage");
+		string text = language.ToString() + ".txt";
+		if (language == LNG.DATA_LOC)
 		{
 			return;
 		}
@@ -137,7 +136,7 @@ public partial class LocalizationLoader
 		}
 		else
 		{
-			Debug.Log("Story File Loading loading: " + lNG.ToString());
+			Debug.Log("Story File Loading loading: " + language.ToString());
 		}
 		string path = Path.Combine(Application.streamingAssetsPath, text);
 		try
