@@ -61,7 +61,7 @@ internal class SteamActions : MonoBehaviour
             this.m_bStatsValid = false;
             List<SteamActions.Achievement_t> list = new List<SteamActions.Achievement_t>();
             // Covers Achievement values 0 to 30; each enum name doubles as the Steam API name.
-            for (int i = 0; i < 31; i++)
+            for (int i = 0; i < (int)Achievement.MAX; i++)
             {
                 Achievement achievement = (Achievement)i;
                 list.Add(new SteamActions.Achievement_t(achievement, achievement.ToString(), string.Empty));
