@@ -93,6 +93,10 @@ public class MainMenuJobsTests
         Assert.Contains("toggle PlayIntro on", settings);
         Assert.Contains("\"1280x720\"", settings);
         Play.Do("click PlayIntro");
+        // with vsync off, a typed frame limit applies at once
+        Play.Do("click VSync/Left");
+        Play.Do("type Count 45");
+        Assert.Equal(45, Application.targetFrameRate);
         Play.Do("click Resolution/Right");
         Play.Do("click ButtonApply");
         Assert.Contains("\"Please confirm this is the resolution you want.\"", Panel(Play.Until("[GenericPopup]"), "GenericPopup"));

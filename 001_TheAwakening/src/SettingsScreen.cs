@@ -328,9 +328,7 @@ public class SettingsScreen : Panel
 						limitFPSifield.text = validated.ToString();
 					}
 
-					// Reads the staged FPSLimit before the new value is staged below, so the frame
-					// rate set here is the previous limit.
-					Application.targetFrameRate = GetIntCurent(SettingsScreen.SettingsInt.VSync.ToString()) > 0 ? 1000 : GetIntCurent(SettingsScreen.SettingsInt.FPSLimit.ToString());
+					Application.targetFrameRate = GetIntCurent(SettingsScreen.SettingsInt.VSync.ToString()) > 0 ? 1000 : validated;
 
 					changesInt[SettingsScreen.SettingsInt.FPSLimit.ToString()] = validated;
 				}
