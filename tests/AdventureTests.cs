@@ -184,15 +184,24 @@ public class AdventureTests
         LoadTables();
         AutoChallenge auto = new GameObject("auto").AddComponent<AutoChallenge>();
 
-        // a Point card entering next to an enemy strikes it for half its offense
+        // a Point card entering next to an enemy strikes it for half its offense; each card enters once
         Card enemy = Fighter(false, 0, 10, Card.DmgForm.Slash);
-        Call(auto, "PlayCard", 0, 1, new List<Card> { Fighter(true, 6, 5, Card.DmgForm.Point) }, new List<Card> { enemy });
+        List<Card> battlefield = new List<Card> { enemy };
+        Call(auto, "PlayCard", 0, 1, new List<Card> { Fighter(true, 6, 5, Card.DmgForm.Point) }, battlefield);
         Assert.Equal(7, enemy.GetDefense());
+        Call(auto, "PlayCard", 0, 1, new List<Card> { Fighter(true, 1, 5, Card.DmgForm.Slash) }, battlefield);
+        Assert.Equal(3, battlefield.Count);
 
         // a Blunt hit that deals damage is dealt again by the next attacker
         enemy = Fighter(false, 0, 20, Card.DmgForm.Slash);
         Call(auto, "SimulateFight", new List<Card> { Fighter(true, 4, 5, Card.DmgForm.Blunt), Fighter(true, 1, 5, Card.DmgForm.Slash), enemy });
         Assert.Equal(12, enemy.GetDefense());
+
+        // a card killed exactly goes to the grave with all its health lost
+        enemy = Fighter(false, 0, 10, Card.DmgForm.Slash);
+        typeof(AutoChallenge).GetField("teamB", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(auto, new List<Card> { enemy });
+        Call(auto, "SimulateFight", new List<Card> { Fighter(true, 10, 5, Card.DmgForm.Slash), enemy });
+        Assert.Equal(1f, enemy.receivedDamages);
     }
 
     [Fact]

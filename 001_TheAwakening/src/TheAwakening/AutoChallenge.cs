@@ -154,9 +154,7 @@ namespace TheAwakening {
             return fight;
         }
         /// <summary>
-        /// Adds one card to the battlefield. It can add the same card twice: once inside the Point
-        /// or else branch and once unconditionally at the end. The very first card is only added at
-        /// the end.
+        /// Adds one card to the battlefield, once. The very first card is only added at the end.
         /// </summary>
         void PlayCard(int index, int maxCount, List<Card> source, List<Card> battlefield) {
             if (maxCount > index) {
@@ -207,7 +205,8 @@ namespace TheAwakening {
                 if (current.cardSkills[Challenge.Action.DES_BOOST_DEFENSE] != null && current.cardSkills[Challenge.Action.DES_BOOST_DEFENSE].attribute.count > 0) {
                     current.defenseBoost = current.cardSkills[Challenge.Action.DES_BOOST_DEFENSE].attribute.count;
                 }
-                battlefield.Add(current);
+                if (!battlefield.Contains(current))
+                    battlefield.Add(current);
             }
         }
 
@@ -272,7 +271,7 @@ namespace TheAwakening {
                 }
                 if (damage > 0) {//actual damage
                     // Point attacks skip the defense boost unless the hit is lethal. A lethal hit
-                    // consumes the boost and takes away health again for the overflow.
+                    // consumes the boost and takes all the health, and the overflow beyond it.
                     if (target.GetDefense() + target.defenseBoost > damage) { //still alive
                         if (attacker.dmgForm != Card.DmgForm.Point) {
                             if (target.defenseBoost >= damage) {
@@ -293,7 +292,7 @@ namespace TheAwakening {
                         target.defenseBoost = 0;
                         inFight.Remove(target);
 
-                        ChangeHealth(target, -damage);
+                        ChangeHealth(target, -damage - target.GetDefense());
 
                         if (target.ownerPlayer) {
                             graveA.Add(target);
