@@ -55,6 +55,10 @@ namespace HoneyFramework{
         MHEventSystem.RegisterListener(MHEvent.Name.GAMEPLAY_AMBIENT_LIGHT_CHANGE, this.UpdateAmbient, this);
 	}
 
+    void OnDestroy() {
+        MHEventSystem.UnRegisterListenersLinkedToObject(this);
+    }
+
     public static void SetVisibility(bool visible){
         World world = World.GetInstance();
         GameObject fogPlane = GameObjectUtils.FindByName(world.gameObject, "FOG");
