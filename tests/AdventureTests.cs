@@ -197,7 +197,7 @@ public class AdventureTests
         Call(auto, "SimulateFight", new List<Card> { Fighter(true, 4, 5, Card.DmgForm.Blunt), Fighter(true, 1, 5, Card.DmgForm.Slash), enemy });
         Assert.Equal(12, enemy.GetDefense());
 
-        // a card killed exactly goes to the grave with all its health lost
+        // a card killed exactly loses all its health
         enemy = Fighter(false, 0, 10, Card.DmgForm.Slash);
         typeof(AutoChallenge).GetField("teamB", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(auto, new List<Card> { enemy });
         Call(auto, "SimulateFight", new List<Card> { Fighter(true, 10, 5, Card.DmgForm.Slash), enemy });
